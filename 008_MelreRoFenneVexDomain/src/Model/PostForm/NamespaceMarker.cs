@@ -1,0 +1,4 @@
+namespace MelreRo.FenneVex.Domain.Model.PostForm
+{
+    internal static class NamespaceMarker { }
+}

@@ -1,0 +1,4 @@
+namespace MelreRo.FenneVex.Domain.Model.Print
+{
+    internal static class NamespaceMarker { }
+}

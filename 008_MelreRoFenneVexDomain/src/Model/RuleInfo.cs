@@ -1,0 +1,9 @@
+namespace MelreRo.FenneVex.Domain.Model
+{
+    /// <summary>
+    /// 会员充值规则
+    /// </summary>
+    public class RuleInfo
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace MelreRo.FenneVex.Domain.Model
+{
+    /// <summary>
+    /// 积分赠送理由
+    /// </summary>
+    public class ScoreInfo
+    {
+    }
+}

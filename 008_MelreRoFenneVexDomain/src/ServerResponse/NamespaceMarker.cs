@@ -1,0 +1,4 @@
+namespace MelreRo.FenneVex.Domain.ServerResponse
+{
+    internal static class NamespaceMarker { }
+}

@@ -1,0 +1,28 @@
+using System.Linq;
+using MelreRo.FenneVex.Application;
+using MelreRo.FenneVex.Domain.Enum;
+using MelreRo.FenneVex.Infrastructure.Repository;
+using MelreRo.FenneVex.Tests.Support;
+using Xunit;
+
+namespace MelreRo.FenneVex.Tests
+{
+    public class PlugInServiceTests
+    {
+        public PlugInServiceTests()
+        {
+            TestEnvironment.Init();
+        }
+
+        [Fact]
+        public void GetPlugInList_ListsTheServersPlugIns()
+        {
+            var result = new PlugInService(new PlugInRepository(new CommonResultRepository())).GetPlugInList();
+
+            Assert.Equal(ResultCode.Success, result.Result);
+            Assert.Equal(new[] { "Cash", "Member", "OnlineOrder" }, result.Data.Select(p => p.Name));
+            Assert.Equal("MelreRo.FenneVex.Plugin.Member.dll", result.Data[1].AssymbolName);
+            Assert.True(result.Data[2].IsDeamon);
+        }
+    }
+}
