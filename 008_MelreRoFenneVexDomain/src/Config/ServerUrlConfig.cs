@@ -39,6 +39,18 @@ namespace MelreRo.FenneVex.Domain.Config
 
         public static string PlugInListUrl { get { return GetUrl("plugin/list"); } }
 
+        public static string CouponSendLogUrl { get { return GetUrl("cardcoupons/sendlog"); } }
+
+        public static string AliPassLogUrl { get { return GetUrl("cardcoupons/alipasslog"); } }
+
+        public static string WxPassLogUrl { get { return GetUrl("cardcoupons/wxpasslog"); } }
+
+        public static string VerifyCardCouponsUrl { get { return GetUrl("cardcoupons/verify"); } }
+
+        public static string ScannerUrl { get { return GetUrl("scanner/scan"); } }
+
+        public static string ScannerListUrl { get { return GetUrl("scanner/list"); } }
+
         private static string GetUrl(string path)
         {
             return ProgramConfig.ServerUrl.TrimEnd('/') + "/api/" + path;

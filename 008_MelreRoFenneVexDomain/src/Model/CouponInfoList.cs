@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace MelreRo.FenneVex.Domain.Model
 {
     /// <summary>
@@ -6,5 +8,7 @@ namespace MelreRo.FenneVex.Domain.Model
     public class CouponInfoList
     {
         public int Count { get; set; }
+
+        public List<CouponInfo> List { get; set; }
     }
 }
