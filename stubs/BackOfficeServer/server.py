@@ -6,8 +6,8 @@ own in-memory state, loaded from seed.json at start, and does the work of each c
 Run:  python3 stubs/BackOfficeServer/server.py [--port 18650] [--plugins-dir DIR]
                                               [--seed FILE] [--app-version 1.0.0.0]
   --port         port on 127.0.0.1 (default 18650; 0 = any free port, the start line names it)
-  --plugins-dir  folder holding <Name>/<file> of the plug-ins' build output
-                 (default: plugins-out beside this file)
+  --plugins-dir  folder holding <Name>/<file> of the plug-in files (default: none; a seeded
+                 plug-in's DLL then comes from the plug-ins' build output, <repo>/*/bin/Debug/)
   --seed         seed data file (default: seed.json beside this file)
   --app-version  version /api/update/version reports (default 1.0.0.0)
 Prints one "listening on ..." line at start and nothing per request.
@@ -32,6 +32,8 @@ Handlers run one at a time under a lock.
   other   setupnum, behavior, online, outonline, feedback, gettime (no keys)
   plugin  list (no keys)                    plug-in models
   update  version (no keys)                 {"version": --app-version}
+  order   pay, repay, status, cancel, refund, detail, list (keyed)   QR pay orders (areas/order.py);
+          test call markpaid marks an order paid
 """
 import argparse
 import glob
@@ -146,10 +148,15 @@ class Handler(BaseHTTPRequestHandler):
         if len(parts) != 2 or any(p in ("", ".", "..") or "/" in p or "\\" in p for p in parts):
             return self.reply(404, b"not found", "text/plain")
         name, file_name = parts
-        root = os.path.realpath(self.server.plugins_dir)
-        full = os.path.realpath(os.path.join(root, name, file_name))
-        if not full.startswith(root + os.sep):
-            return self.reply(404, b"not found", "text/plain")
+        if self.server.plugins_dir:
+            root = os.path.realpath(self.server.plugins_dir)
+            full = os.path.realpath(os.path.join(root, name, file_name))
+            if not full.startswith(root + os.sep):
+                return self.reply(404, b"not found", "text/plain")
+        else:
+            built = [p["assymbolname"] for p in self.server.state["plugins"] if p["name"] == name]
+            found = glob.glob(os.path.join(HERE, "..", "..", "*", "bin", "Debug", file_name)) if file_name in built else []
+            full = found[0] if found else ""
         if os.path.isfile(full):
             with open(full, "rb") as f:
                 data = f.read()
@@ -164,7 +171,7 @@ class Handler(BaseHTTPRequestHandler):
 def main():
     parser = argparse.ArgumentParser(description="Back-office server stand-in")
     parser.add_argument("--port", type=int, default=18650)
-    parser.add_argument("--plugins-dir", default=os.path.join(HERE, "plugins-out"))
+    parser.add_argument("--plugins-dir", default=None)
     parser.add_argument("--seed", default=os.path.join(HERE, "seed.json"))
     parser.add_argument("--app-version", default="1.0.0.0")
     args = parser.parse_args()

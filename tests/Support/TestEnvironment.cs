@@ -53,6 +53,36 @@ namespace MelreRo.FenneVex.Tests.Support
             }
         }
 
+        /// <summary>
+        /// Pumps the UI messages until the condition holds (or fails after the timeout).
+        /// </summary>
+        public static void WaitFor(Func<bool> condition, int seconds = 20)
+        {
+            var end = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// A private member of a form, as the form's own code reaches it.
+        /// </summary>
+        public static T Private<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
+        }
+
+        /// <summary>
+        /// Clicks a control as the mouse does (labels and picture boxes have no PerformClick).
+        /// </summary>
+        public static void Click(System.Windows.Forms.Control control)
+        {
+            typeof(System.Windows.Forms.Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
         private static void StartServer()
         {
             var info = new ProcessStartInfo("python3", string.Format("\"{0}\" --port 0", Path.Combine(RepoRoot, "stubs", "BackOfficeServer", "server.py")))

@@ -325,7 +325,6 @@ namespace MelreRo.FenneVex.App.UControl
             // 
             // pbPlugInImage
             // 
-            this.pbPlugInImage.ImageLocation = "http://203.0.113.250/Images/plugin_card.png";
             this.pbPlugInImage.Location = new Point(10, 10);
             this.pbPlugInImage.Margin = new Padding(3, 4, 3, 4);
             this.pbPlugInImage.Name = "pbPlugInImage";
