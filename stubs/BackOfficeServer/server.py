@@ -10,6 +10,7 @@ Run:  python3 stubs/BackOfficeServer/server.py [--port 18650] [--plugins-dir DIR
                  plug-in's DLL then comes from the plug-ins' build output, <repo>/*/bin/Debug/)
   --seed         seed data file (default: seed.json beside this file)
   --app-version  version /api/update/version reports (default 1.0.0.0)
+  --exit-with-stdin  stop when standard input closes (used by the tests)
 Prints one "listening on ..." line at start and nothing per request.
 
 Protocol:
@@ -174,6 +175,8 @@ def main():
     parser.add_argument("--plugins-dir", default=None)
     parser.add_argument("--seed", default=os.path.join(HERE, "seed.json"))
     parser.add_argument("--app-version", default="1.0.0.0")
+    parser.add_argument("--exit-with-stdin", action="store_true",
+                        help="stop when standard input closes (the tests' process ended)")
     args = parser.parse_args()
 
     with open(args.seed, encoding="utf-8") as f:
@@ -190,6 +193,8 @@ def main():
     server.lock = threading.Lock()
     server.plugins_dir = args.plugins_dir
     print("BackOfficeServer listening on http://127.0.0.1:%d" % port, flush=True)
+    if args.exit_with_stdin:
+        threading.Thread(target=lambda: (sys.stdin.read(), server.shutdown()), daemon=True).start()
     try:
         server.serve_forever()
     except KeyboardInterrupt:

@@ -85,10 +85,11 @@ namespace MelreRo.FenneVex.Tests.Support
 
         private static void StartServer()
         {
-            var info = new ProcessStartInfo("python3", string.Format("\"{0}\" --port 0", Path.Combine(RepoRoot, "stubs", "BackOfficeServer", "server.py")))
+            var info = new ProcessStartInfo("python3", string.Format("\"{0}\" --port 0 --exit-with-stdin", Path.Combine(RepoRoot, "stubs", "BackOfficeServer", "server.py")))
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
+                RedirectStandardInput = true,
             };
             _server = Process.Start(info);
             var line = _server.StandardOutput.ReadLine() ?? "";
