@@ -796,8 +796,8 @@ namespace MelreRo.FenneVex.Plugin.Member
             // Columns are rebuilt on every bind. The visible widths copy the header labels so the
             // columns line up under pnlLvHeader: 106+50+90+114+70+60+73 = 563, which is where the
             // 操作 header starts. The two 40 px link columns follow.
-            dgvDataList.Columns.Clear();
             dgvDataList.Rows.Clear();
+            dgvDataList.Columns.Clear();
 
             List<DataGridViewColumn> colList = new List<DataGridViewColumn>();
             //ID
@@ -805,8 +805,7 @@ namespace MelreRo.FenneVex.Plugin.Member
             {
                 Name = "ID",
                 ReadOnly = true,
-                Visible = false,
-                Width = 0
+                Visible = false
             });
             //卡号
             colList.Add(new DataGridViewTextBoxColumn()
@@ -1139,7 +1138,7 @@ namespace MelreRo.FenneVex.Plugin.Member
         {
             // Enter anywhere on the form runs a search. The handler ignores sender and args, so
             // nulls are passed. Returning true stops Enter from reaching the focused control.
-            if (keyData == Keys.Return)
+            if (keyData == Keys.Return && !pnlPersionMaker.Visible)
             {
                 this.lblSearch_Click(null, null);
                 return true;

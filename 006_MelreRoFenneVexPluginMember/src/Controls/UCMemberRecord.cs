@@ -102,6 +102,8 @@ namespace MelreRo.FenneVex.Plugin.Member.Controls
             lblSyncData.Click += (sender, args) => { GetDataList(_currentNavigateName); };
             //详情
             lvList.DoubleClick += DetailClick;
+            lvList.MouseClick += LvList_MouseClick;
+            TMSPrintRecord.Click += TMSPrintRecord_Click;
             lblConsume.Click += NavigateMenu;
             lblRecharge.Click += NavigateMenu;
             lblScore.Click += NavigateMenu;

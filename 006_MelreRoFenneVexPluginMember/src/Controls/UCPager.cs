@@ -108,7 +108,7 @@ namespace MelreRo.FenneVex.Plugin.Member.Controls
             }
 
             // The ellipsis slot is only a gap marker and has no page to go to.
-            if (c.Text == "...")
+            if (c.Text == "..." || c.Text == "")
             {
                 return;
             }

@@ -6,6 +6,7 @@ namespace MelreRo.FenneVex.Domain.Enum
     public enum GenderEnum
     {
         NA = 0,
-        Boy = 1
+        Boy = 1,
+        Girl = 2
     }
 }

@@ -37,5 +37,10 @@ namespace MelreRo.FenneVex.Domain.Model
         public string Wecha_Id { get; set; }
 
         public string Open_Id { get; set; }
+
+        /// <summary>
+        /// 头像地址
+        /// </summary>
+        public string Portrait { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace MelreRo.FenneVex.Domain.Model
     /// </summary>
     public class ScoreInfo
     {
+        public int Id { get; set; }
+
+        public string Reason { get; set; }
     }
 }

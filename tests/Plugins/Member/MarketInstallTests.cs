@@ -1,0 +1,57 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using MelreRo.FenneVex.App;
+using MelreRo.FenneVex.App.UControl;
+using MelreRo.FenneVex.Application;
+using Xunit;
+
+namespace MelreRo.FenneVex.Plugin.Member.Tests
+{
+    /// <summary>
+    /// The host's plug-in market installs the member plug-in from the stand-in and loads it into the main window
+    /// </summary>
+    public class MarketInstallTests : MemberTestBase
+    {
+        [Fact]
+        public void Market_InstallsTheMemberPlugIn_AndTheMainWindowLoadsIt()
+        {
+            var folder = Path.Combine(System.Windows.Forms.Application.StartupPath, "PlugIns", "Member");
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
+            GlobalCacheService.Instance.NavigateConfig.Navigates.RemoveAll(n => n.Name == "Member");
+
+            using (var main = new MainFrm())
+            {
+                main.Show();
+                PlugInControl card = null;
+                WaitFor(() => (card = main.Controls.Find("flpPlugIns", true)[0].Controls.OfType<PlugInControl>()
+                    .FirstOrDefault(c => c.PlugInModel.Name == "Member")) != null, "market card");
+                Assert.True(card.PlugInModel.IsInstall);
+
+                Click(Get<Label>(card, "lblInstall"));
+                WaitFor(() => main.GetPluginForms().ContainsKey("Member"), "installed and loaded");
+                Assert.True(File.Exists(Path.Combine(folder, "MelreRo.FenneVex.Plugin.Member.dll")));
+                Assert.Contains(GlobalCacheService.Instance.NavigateConfig.Navigates, n => n.Name == "Member" && n.Path == "MelreRo.FenneVex.Plugin.Member.dll");
+
+                main.ShowPlugIn("Member");
+                var form = main.GetPluginForms()["Member"];
+                Assert.Equal("MelreRo.FenneVex.Plugin.Member.MemberListFrm", form.GetType().FullName);
+                Assert.True(form.Visible);
+                var grid = Get<DataGridView>(form, "dgvDataList");
+                WaitFor(() => grid.Rows.Cast<DataGridViewRow>().Any(r => "88000001".Equals(r.Cells[1].Value)), "member list");
+
+                // the loaded plug-in opens its register view and the camera
+                Click(Get<Label>(form, "lblMemRegister"));
+                var mask = Get<Panel>(form, "plMaskContainer");
+                WaitFor(() => mask.Visible && mask.Controls.Count == 1, "register view");
+                Click(Get<Label>(mask.Controls[0], "lblPhoto"));
+                Form camera = null;
+                WaitFor(() => (camera = OpenForm(f => f.GetType().Name == "CameraFrm")) != null, "camera");
+                Click(Get<Label>(camera, "lblCancel"));
+                Assert.True(camera.IsDisposed);
+            }
+            Directory.Delete(folder, true);
+        }
+    }
+}
