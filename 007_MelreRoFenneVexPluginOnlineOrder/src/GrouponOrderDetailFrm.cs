@@ -125,7 +125,7 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder
         /// <summary>
         /// 加载消费者订单详情
         /// </summary>
-        private void GetDetailDataInfo(OnlineOrderTypeEnum orderType = OnlineOrderTypeEnum.OnlineRetailOrder, string orderId = "")
+        private void GetDetailDataInfo(OnlineOrderTypeEnum orderType = OnlineOrderTypeEnum.Retail, string orderId = "")
         {
             // An empty or whitespace id returns before any request is made. The labels stay blank
             // and the buttons stay inert.

@@ -22,7 +22,7 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder
         private IOnlineOrderService _onlineOrderService;
         private IOnlineOrderClientService _onlineOrderClientService;
         private IAppContext _appContext;
-        private OnlineOrderTypeEnum _orderType = OnlineOrderTypeEnum.WebOrder;
+        private OnlineOrderTypeEnum _orderType = OnlineOrderTypeEnum.Shop;
         private string _orderId = String.Empty;
         private OnlineOrderItem _onlineOrderItem;
         public Action<DialogResult, int?, decimal?, decimal?> ResultAction;
@@ -110,7 +110,7 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder
             // from its entries.
             LoadDdLdata();
             // 加载详情
-            Task.Factory.StartNew(() => GetDetailDataInfo(OnlineOrderTypeEnum.ShopOrder, _orderId)).ContinueWith(t =>
+            Task.Factory.StartNew(() => GetDetailDataInfo(_orderType, _orderId)).ContinueWith(t =>
             {
                 // Reading Exception marks the fault as observed, so the finalizer does not raise
                 // it later as an unobserved task exception.
@@ -121,7 +121,7 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder
         /// <summary>
         /// 获取详情数据
         /// </summary>
-        private void GetDetailDataInfo(OnlineOrderTypeEnum orderType= OnlineOrderTypeEnum.ShopOrder, string orderId="")
+        private void GetDetailDataInfo(OnlineOrderTypeEnum orderType= OnlineOrderTypeEnum.Shop, string orderId="")
         {
             // With an empty or blank id nothing loads, _isDataFinished stays false and the dialog
             // stays inert.
@@ -175,7 +175,7 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder
                 }
 
                 lblPayStatus.Text = Utils.GetPayStatus(model.PaId);
-                cbSendStatus.SelectedItem = ListItem.FindByText(cbSendStatus, Utils.ConvertToType<int>(model.ShipCompany).ToString());
+                cbSendStatus.SelectedItem = ListItem.FindByValue(cbSendStatus, Utils.ConvertToType<int>(model.ShipCompany).ToString());
                 tbDeliverNumbers.Text = model.TrackNo;
                 _isDataFinished = true;
             });
@@ -292,7 +292,7 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder
                 var strDeliverNumbers= tbDeliverNumbers.Text;
                 // The online update comes first. If it fails, the local service is not touched and
                 // the dialog stays open.
-                var result = _onlineOrderService.UpdateOrderStatus(OnlineOrderTypeEnum.ShopOrder, _orderId, 0, -1, -1, sendStatus,"","", int.Parse(cbSendStatusItem.Value), strDeliverNumbers);
+                var result = _onlineOrderService.UpdateOrderStatus(_orderType, _orderId, 0, -1, -1, sendStatus,"","", int.Parse(cbSendStatusItem.Value), strDeliverNumbers);
                 if (result.Result != ResultCode.Success)
                 {
                     MessageBox.Show(result.Message, "提示");
@@ -300,7 +300,7 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder
                 }
                 // The local update takes the courier value as a string. The paid status and prices
                 // come from the loaded order, not from the form.
-                _onlineOrderClientService.UpdateClientOrderStatus(OnlineOrderTypeEnum.ShopOrder, _orderId, 0, "", -1, sendStatus, _onlineOrderItem.PaId, cbSendStatusItem.Value, strDeliverNumbers, _onlineOrderItem.TotalPrice, _onlineOrderItem.ActualPrice);
+                _onlineOrderClientService.UpdateClientOrderStatus(_orderType, _orderId, 0, "", -1, sendStatus, _onlineOrderItem.PaId, cbSendStatusItem.Value, strDeliverNumbers, _onlineOrderItem.TotalPrice, _onlineOrderItem.ActualPrice);
                 SetCtrMessage("提示:操作成功");
                 Utils.TaskAction(this, () =>
                 {

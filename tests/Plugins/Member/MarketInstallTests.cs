@@ -48,6 +48,8 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
                 Click(Get<Label>(mask.Controls[0], "lblPhoto"));
                 Form camera = null;
                 WaitFor(() => (camera = OpenForm(f => f.GetType().Name == "CameraFrm")) != null, "camera");
+                var cameraControl = Get<Control>(camera, "cameraControl");
+                WaitFor(() => (bool)cameraControl.GetType().GetProperty("CameraCreated").GetValue(cameraControl), "camera opened");
                 Click(Get<Label>(camera, "lblCancel"));
                 Assert.True(camera.IsDisposed);
             }

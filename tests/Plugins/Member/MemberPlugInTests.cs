@@ -87,7 +87,7 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
             CameraFrm camera = null;
             WaitFor(() => (camera = (CameraFrm)OpenForm(f => f is CameraFrm)) != null, "camera form");
             var cameraControl = Get<CameraControl>(camera, "cameraControl");
-            WaitFor(() => cameraControl.CameraCreated && cameraControl.Resolution.Width == 640, "camera opened");
+            WaitFor(() => cameraControl.CameraCreated && cameraControl.Resolution.Width == 640 && cameraControl.SnapshotSourceImage() != null, "camera opened");
             Assert.Equal("Virtual Camera", Get<ComboBox>(camera, "cbCameraList").Text);
             Click(Get<Label>(camera, "lblOK"));
             Assert.True(camera.IsDisposed, Get<Label>(camera, "lblNotifyMsg").Text + " created=" + cameraControl.CameraCreated);
