@@ -33,6 +33,7 @@ Handlers run one at a time under a lock.
   other   setupnum, behavior, online, outonline, feedback, gettime (no keys)
   plugin  list (no keys)                    plug-in models
   update  version (no keys)                 {"version": --app-version}
+  cardcoupons, scanner, member, onlineorder, order: see each file's docstring (keyed calls)
   order   pay, repay, status, cancel, refund, detail, list (keyed)   QR pay orders (areas/order.py);
           test call markpaid marks an order paid
 """
