@@ -10,7 +10,7 @@ namespace MelreRo.FenneVex.Plugin.Cash
     public class ListViewItemComparer : IComparer
     {
         /// <summary>
-        /// Orders rows by the time in column 2, newest first; y minus x gives the descending order.
+        /// Orders rows by the time in column 5 (the water list's 下单时间), newest first; y minus x gives the descending order.
         /// </summary>
         public int Compare(object x, object y)
         {
@@ -18,8 +18,8 @@ namespace MelreRo.FenneVex.Plugin.Cash
             var intNumy = 0;
             try
             {
-                intNumx = UnixTimeUtil.GetUnixTime(DateTime.Parse(((ListViewItem)x).SubItems[2].Text));//获取listview控件的列信息
-                intNumy = UnixTimeUtil.GetUnixTime(DateTime.Parse(((ListViewItem)y).SubItems[2].Text));
+                intNumx = UnixTimeUtil.GetUnixTime(DateTime.Parse(((ListViewItem)x).SubItems[5].Text));//获取listview控件的列信息
+                intNumy = UnixTimeUtil.GetUnixTime(DateTime.Parse(((ListViewItem)y).SubItems[5].Text));
             }
             catch { }
 

@@ -150,7 +150,7 @@ namespace MelreRo.FenneVex.Plugin.Cash.Controls
                     var shopPassword = frm.ShopPassword;
                     Task.Factory.StartNew(() =>
                     {
-                        var result = _cashService.Refund(item.SubItems[1].Text, money, reason, shopAccount, shopPassword, PayTypeEnum.alipay);
+                        var result = _cashService.Refund(item.SubItems[1].Text, money, reason, shopAccount, shopPassword, GetPayTypeEnum(item.SubItems[10].Text.Trim()));
                         
                         if (result.Result == ResultCode.Success)
                         {

@@ -5,5 +5,14 @@ namespace MelreRo.FenneVex.Domain.Enum
     /// </summary>
     public enum ComputeSignEnum
     {
+        /// <summary>
+        /// 追加一位（数字、小数点、00）
+        /// </summary>
+        Plus,
+
+        /// <summary>
+        /// 删除最后一位
+        /// </summary>
+        Minus
     }
 }

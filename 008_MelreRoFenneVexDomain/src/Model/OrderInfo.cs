@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace MelreRo.FenneVex.Domain.Model
 {
     /// <summary>
@@ -5,5 +7,11 @@ namespace MelreRo.FenneVex.Domain.Model
     /// </summary>
     public class OrderInfo
     {
+        /// <summary>
+        /// 符合条件的订单总数
+        /// </summary>
+        public int Count { get; set; }
+
+        public List<OrderItem> List { get; set; }
     }
 }

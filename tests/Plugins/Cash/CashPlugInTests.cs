@@ -1,0 +1,405 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using MelreRo.FenneVex.App;
+using MelreRo.FenneVex.App.UControl;
+using MelreRo.FenneVex.Application;
+using MelreRo.FenneVex.Domain.Config;
+using MelreRo.FenneVex.Domain.Enum;
+using MelreRo.FenneVex.Infrastructure.Repository;
+using MelreRo.FenneVex.Module.MobilePay;
+using MelreRo.FenneVex.Plugin.Cash.Controls;
+using MelreRo.FenneVex.PluginApi;
+using MelreRo.FenneVex.Resources;
+using MelreRo.FenneVex.Tests.Support;
+using Xunit;
+
+namespace MelreRo.FenneVex.Plugin.Cash.Tests
+{
+    /// <summary>
+    /// The cash desk's jobs through its forms, CashService, OrderRepository and the stand-in server.
+    /// The plug-in form sits in a holder window under the key "Cash", as the host keeps it.
+    /// </summary>
+    public class CashPlugInTests : IDisposable
+    {
+        private readonly Holder _holder = new Holder { ShowInTaskbar = false, Size = new System.Drawing.Size(1000, 660) };
+        private Form _form;
+        private readonly CashService _service;
+        private readonly string _lptFile;
+
+        public CashPlugInTests()
+        {
+            TestEnvironment.Init();
+            ImagesContainer.InitImageContainer();
+            var cache = GlobalCacheService.Instance;
+            cache.ShopConfig = new ShopConfig { ShopName = "演示店", NickName = "演示" };
+            cache.PrintConfig.PrintName = "LPT1";
+            cache.PrintConfig.IsQrCode = cache.PrintConfig.IsShoper = true;
+            cache.PrintConfig.IsCustomer = false;
+            cache.ProgramConfig.TimeOut = "120";
+            var folder = Path.Combine(TestEnvironment.ProgramFolder, "lpt-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Environment.SetEnvironmentVariable("FENNEVEX_LPT_DIR", folder);
+            _lptFile = Path.Combine(folder, "LPT1.prn");
+            // the local tables as the host creates them at start (WelcomFrm.UpdateLocalDbInfo)
+            typeof(WelcomFrm).GetMethod("UpdateLocalDbInfo", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(FormatterServices.GetUninitializedObject(typeof(WelcomFrm)), null);
+            var db = new ClientDBService(new ClientDBRepository());
+            db.ClearTableData("OrderItem");
+            db.ClearTableData("Settlement");
+            cache.UnSettlementInfo.RemoveGuidValue();
+            Server("reset");
+            var repository = new OrderRepository(new CommonResultRepository());
+            _service = new CashService(repository, repository, new WinformNotifyService());
+
+            _form = new CashPlugIn { AppContext = _holder }.CreatePlugInForm();
+            _form.TopLevel = false;
+            _form.Dock = DockStyle.Fill;
+            _holder.Controls.Add(_form);
+            _holder.Forms["Cash"] = _form;
+            _holder.Show();
+            _form.Show();
+            System.Windows.Forms.Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<Form>().Concat(new Form[] { _holder }).ToList())
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void QrPay_MarkedPaid_ReachesSuccessAndTheWaterRow()
+        {
+            var orderId = Pay("12.5");
+            Assert.Equal("alipay", PayChannel.GetResult().Payment);
+            Server("markpaid", "orderid=" + orderId);
+
+            WaitFor(() => QrText.StartsWith("付款成功") || QrText.StartsWith("打印完成"));
+            WaitFor(() => !PayChannel.Visible);
+            Assert.Equal(string.Format("单号 {0} 付款成功,小票已打印", orderId), Get<Label>(_form, "lblPayTip").Text);
+            var water = _service.GetOrderItemByOrderId(orderId);
+            Assert.Equal(new object[] { 2, 1, 12.5f, "buyer@example.com" }, new object[] { water.PayStatus, water.SuNum, water.SuMoney, water.Buyer_Account });
+            Click(Get<Label>(_form, "lblNavWater"));
+            var row = Get<ListView>(_form, "lvWater").Items.Cast<ListViewItem>().Single();
+            Assert.Equal(new[] { orderId, "12.50", "成功", "支付宝" }, new[] { row.SubItems[1].Text, row.SubItems[2].Text, row.SubItems[6].Text, row.SubItems[7].Text });
+            Assert.Contains("商户联", Printed());
+            Assert.Contains("单号：" + orderId, Printed());
+        }
+
+        [Fact]
+        public void QrPay_NotPaid_TimesOut()
+        {
+            GlobalCacheService.Instance.ProgramConfig.TimeOut = "2";
+            var orderId = PayByKeys(Keys.D3, Keys.Down);
+            Assert.Equal("wxpay", PayChannel.GetResult().Payment);
+
+            WaitFor(() => QrText.StartsWith("付款超时"));
+            WaitFor(() => !PayChannel.Visible);
+            Assert.Equal(string.Format("单号 {0} 未付款", orderId), Get<Label>(_form, "lblPayTip").Text);
+            Assert.Equal(0, _service.GetOrderStatus(orderId).Data.PayStatus);
+            Assert.Equal(0, _service.GetOrderItemByOrderId(orderId).PayStatus);
+        }
+
+        [Fact]
+        public void QrPay_Esc_CancelsTheOrder()
+        {
+            var orderId = PayByKeys(Keys.D8);
+            Key(Keys.Escape);
+
+            WaitFor(() => QrText.StartsWith("取消订单付款成功"));
+            WaitFor(() => !PayChannel.Visible);
+            Assert.Equal(1, _service.GetOrderStatus(orderId).Data.PayStatus);
+            var water = _service.GetOrderItemByOrderId(orderId);
+            Assert.Equal(new object[] { 1, 1, 8f, 0 }, new object[] { water.PayStatus, water.CancelNum, water.CancelMoney, water.SuNum });
+        }
+
+        [Fact]
+        public void Refund_WrongShopPasswordRefused_RightOneDone()
+        {
+            var orderId = Pay("12.5");
+            Server("markpaid", "orderid=" + orderId);
+            WaitFor(() => !PayChannel.Visible);
+            var detail = OpenDetail(orderId);
+            WaitFor(() => Get<Label>(detail, "lblOperation").Visible && Get<Label>(detail, "lblOperation").Text == "退款");
+
+            string message = null;
+            // the refusal shows in a message box on the test thread: read it and close it from another thread
+            var closer = new Thread(() =>
+            {
+                Form box = null;
+                for (var i = 0; i < 1500 && (box = OpenForm(f => f.GetType().Name == "MessageBoxForm")) == null; i++)
+                    Thread.Sleep(20);
+                if (box == null)
+                    return;
+                message = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                box.Invoke(new Action(box.Close));
+            });
+            closer.Start();
+            Refund(detail, "000");
+            WaitFor(() => message != null);
+            Assert.Equal("超级账号或密码错误", message);
+            Assert.Equal(0, _service.GetOrderStatus(orderId).Data.Is_Refund);
+            Assert.Equal("成功", Get<Label>(detail, "lblPayStatus").Text);
+
+            Refund(detail, "123456");
+            WaitFor(() => Get<Label>(detail, "lblPayStatus").Text == "已退款");
+            var status = _service.GetOrderStatus(orderId).Data;
+            Assert.Equal(new object[] { 1, 5f, 7.5f }, new object[] { status.Is_Refund, status.RefundMoney, status.Pri_PayMoney });
+            var water = _service.GetOrderItemByOrderId(orderId);
+            Assert.Equal(new object[] { 1, 1, 5f, "alipay", 1 }, new object[] { water.Is_Refund, water.RefundNum, water.RefundMoney, water.Payment, water.SuNum });
+            WaitFor(() => Printed().Contains("退款联"));
+        }
+
+        [Fact]
+        public void Cancel_ClosesAnUnpaidOrder()
+        {
+            var order = _service.PayOrder("3", null, PayTypeEnum.WxPay).Data;
+            _service.AddOrderWaterItem(_service.GetOrderDetailByOrderId(order.OrderId).Data);
+            var detail = OpenDetail(order.OrderId);
+            WaitFor(() => Get<Label>(detail, "lblOperation").Visible && Get<Label>(detail, "lblOperation").Text == "撤销(关闭)订单");
+
+            Click(Get<Label>(detail, "lblOperation"));
+            Form cancel = null;
+            WaitFor(() => (cancel = OpenForm(f => f is CancelFrm)) != null);
+            cancel.Invoke(new Action(() => Get<Button>(cancel, "btnOk").PerformClick()));
+            WaitFor(() => Get<Label>(detail, "lblPayStatus").Text == "已撤销");
+            Assert.Equal(1, _service.GetOrderStatus(order.OrderId).Data.PayStatus);
+            var water = _service.GetOrderItemByOrderId(order.OrderId);
+            Assert.Equal(new object[] { 1, 1, 3f, "wxpay" }, new object[] { water.PayStatus, water.CancelNum, water.CancelMoney, water.Payment });
+
+            Click(detail.lblBackBtn);
+            Assert.True(detail.IsDisposed);
+            Assert.Equal("已撤销", Get<ListView>(_form, "lvWater").Items[0].SubItems[6].Text);
+        }
+
+        [Fact]
+        public void Settlement_TotalsTheSyncedWater_AndPrintsItsReceipt()
+        {
+            var paid = _service.PayOrder("12.5", null, PayTypeEnum.AliPay).Data.OrderId;
+            Server("markpaid", "orderid=" + paid);
+            _service.Refund(paid, "2", "找零", "admin", "123456", PayTypeEnum.AliPay);
+            _service.CancelOrder(_service.PayOrder("8", null, PayTypeEnum.WxPay).Data.OrderId, PayTypeEnum.WxPay);
+            _service.PayOrder("3", null, PayTypeEnum.BaiduWallet);
+            Click(Get<Label>(_form, "lblNavWater"));
+            Click(Get<Button>(_form, "btnSync"));
+            WaitFor(() => Get<Label>(_form, "lblWaterTip").Text == "同步完成,共3笔" && Get<ListView>(_form, "lvWater").Items.Count == 3);
+
+            // the receipt can't print: the settlement stays recorded and marked unsettled
+            GlobalCacheService.Instance.PrintConfig.PrintName = "关闭打印功能";
+            Click(Get<Label>(_form, "lblNavSettle"));
+            Click(Get<Button>(_form, "btnSettle"));
+            Assert.StartsWith("结算单打印失败", Get<Label>(_form, "lblSettleTip").Text);
+            var guid = GlobalCacheService.Instance.UnSettlementInfo.GetGuidValue();
+            Assert.Equal(guid, _service.GetUnSettlementList().Single().GuidValue);
+
+            // the next settlement prints that one
+            GlobalCacheService.Instance.PrintConfig.PrintName = "LPT1";
+            Click(Get<Button>(_form, "btnSettle"));
+            Assert.Equal(string.Empty, GlobalCacheService.Instance.UnSettlementInfo.GetGuidValue());
+            var settlement = _service.GetSettlementItemList().Single();
+            Assert.Equal(guid, settlement.GuidValue);
+            Assert.Equal(new object[] { 1, 1, 12.5f, 1, 2f, 1, 8f, 1 }, new object[] { settlement.PrintStatus, settlement.alipay_paid_num, settlement.alipay_paid_money,
+                settlement.alipay_refunded_num, settlement.alipay_refunded_money, settlement.wxpay_canceled_num, settlement.wxpay_canceled_money, settlement.bdpay_unpaid_num });
+            var row = Get<ListView>(_form, "lvSettle").Items.Cast<ListViewItem>().Single();
+            Assert.Equal(new[] { "1", "12.50", "1", "2.00", "已打印" }, row.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(2).Select(s => s.Text));
+            var printed = Printed();
+            foreach (var line in new[] { "交班结算单", "门店：演示店", "成功：1笔  12.50元", "已退：1笔  2.00元", "已撤：1笔  8.00元", "待付：1笔  0.00元" })
+            {
+                Assert.Contains(line, printed);
+            }
+        }
+
+        [Fact]
+        public void Market_InstallsTheCashPlugIn_AndItsDeskTakesAPayment()
+        {
+            _holder.Dispose();
+            var folder = Path.Combine(System.Windows.Forms.Application.StartupPath, "PlugIns", "Cash");
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
+            GlobalCacheService.Instance.NavigateConfig.Navigates.RemoveAll(n => n.Name == "Cash");
+
+            using (var main = new MainFrm())
+            {
+                main.Show();
+                PlugInControl card = null;
+                WaitFor(() => (card = main.Controls.Find("flpPlugIns", true)[0].Controls.OfType<PlugInControl>()
+                    .FirstOrDefault(c => c.PlugInModel.Name == "Cash")) != null);
+                Assert.True(card.PlugInModel.IsInstall);
+
+                Click(Get<Label>(card, "lblInstall"));
+                WaitFor(() => main.GetPluginForms().ContainsKey("Cash"));
+                Assert.True(File.Exists(Path.Combine(folder, "MelreRo.FenneVex.Plugin.Cash.dll")));
+                Assert.Contains(GlobalCacheService.Instance.NavigateConfig.Navigates, n => n.Name == "Cash" && n.Path == "MelreRo.FenneVex.Plugin.Cash.dll");
+
+                main.ShowPlugIn("Cash");
+                _form = main.GetPluginForms()["Cash"];
+                Assert.Equal("MelreRo.FenneVex.Plugin.Cash.CashPlugInFrm", _form.GetType().FullName);
+                Assert.True(_form.Visible);
+                var orderId = Pay("6");
+                Server("markpaid", "orderid=" + orderId);
+                WaitFor(() => !PayChannel.Visible);
+                Assert.Equal(string.Format("单号 {0} 付款成功,小票已打印", orderId), Get<Label>(_form, "lblPayTip").Text);
+                Assert.Equal(2, _service.GetOrderItemByOrderId(orderId).PayStatus);
+            }
+            GlobalCacheService.Instance.NavigateConfig.Navigates.RemoveAll(n => n.Name == "Cash");
+            Directory.Delete(folder, true);
+        }
+
+        #region helpers
+
+        /// <summary>
+        /// 收银窗口的宿主：按插件名持有插件窗体，也是主窗体
+        /// </summary>
+        private class Holder : Form, IPluginFormHolder, IAppContext
+        {
+            public readonly Dictionary<string, Form> Forms = new Dictionary<string, Form>();
+
+            public IntPtr MainHandle { get { return Handle; } }
+
+            public IDictionary<string, Form> GetPluginForms()
+            {
+                return Forms;
+            }
+        }
+
+        private PayChannelControl PayChannel { get { return Get<PayChannelControl>(_form, "payChannel"); } }
+
+        private string QrText { get { return Get<Label>(Get<uc_QrCode>(PayChannel, "qrCode"), "lblPayTypeResultDescription").Text; } }
+
+        /// <summary>
+        /// Keys the amount on the keypad, 收款, and pays with the first channel (Alipay); returns the order once its QR code shows
+        /// </summary>
+        private string Pay(string amount)
+        {
+            var keypad = Get<Panel>(_form, "pnlCash").Controls.OfType<Button>().ToList();
+            foreach (var key in amount.Select(c => c.ToString()).Concat(new[] { "收款" }))
+            {
+                Click(keypad.Single(b => (string)b.Tag == key));
+            }
+            PayChannel.Enter();
+            return WaitForQrCode();
+        }
+
+        /// <summary>
+        /// The same with the keyboard: the keys, Enter, then channel keys (Up/Down) and Enter
+        /// </summary>
+        private string PayByKeys(Keys amount, params Keys[] channel)
+        {
+            foreach (var key in new[] { amount, Keys.Enter }.Concat(channel).Concat(new[] { Keys.Enter }))
+            {
+                Key(key);
+            }
+            return WaitForQrCode();
+        }
+
+        /// <summary>
+        /// Waits until the QR code shows and the panel waits for the customer (Enter/Esc active); returns the order id
+        /// </summary>
+        private string WaitForQrCode()
+        {
+            WaitFor(() => Get<Label>(_form, "lblPayTip").Text.EndsWith("等待顾客付款") && Get<bool>(Get<uc_QrCode>(PayChannel, "qrCode"), "_isWaitKeyActionStatus"));
+            return PayChannel.GetResult().OrderId;
+        }
+
+        private void Key(Keys key)
+        {
+            var msg = new Message();
+            _form.GetType().GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_form, new object[] { msg, key });
+        }
+
+        /// <summary>
+        /// Shows the water list and double-clicks the order's row; returns its detail panel
+        /// </summary>
+        private UCWaterDetail OpenDetail(string orderId)
+        {
+            Click(Get<Label>(_form, "lblNavWater"));
+            var rows = Get<ListView>(_form, "lvWater");
+            rows.Items.Cast<ListViewItem>().Single(r => r.SubItems[1].Text == orderId).Selected = true;
+            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(rows, new object[] { EventArgs.Empty });
+            return Get<Panel>(_form, "pnlWater").Controls.OfType<UCWaterDetail>().Single();
+        }
+
+        /// <summary>
+        /// 退款 on the detail: 5 元 with the account admin and the given password
+        /// </summary>
+        private void Refund(UCWaterDetail detail, string password)
+        {
+            Click(Get<Label>(detail, "lblOperation"));
+            Form refund = null;
+            WaitFor(() => (refund = OpenForm(f => f is RefundFrm)) != null);
+            refund.Invoke(new Action(() =>
+            {
+                Get<TextBox>(refund, "txtMoney").Text = "5";
+                Get<TextBox>(refund, "txtReason").Text = "退货";
+                Get<TextBox>(refund, "txtAccount").Text = "admin";
+                Get<TextBox>(refund, "txtPassword").Text = password;
+                Get<Button>(refund, "btnOk").PerformClick();
+            }));
+        }
+
+        /// <summary>
+        /// An open form (dialogs open on other threads, so the list may change while it is read)
+        /// </summary>
+        private static Form OpenForm(Func<Form, bool> match)
+        {
+            try
+            {
+                return System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => !f.IsDisposed && f.Visible && match(f));
+            }
+            catch (InvalidOperationException)
+            {
+                return null;
+            }
+        }
+
+        private string Printed()
+        {
+            return File.Exists(_lptFile) ? Encoding.GetEncoding("GB2312").GetString(File.ReadAllBytes(_lptFile)) : string.Empty;
+        }
+
+        private static void Server(string action, string query = "")
+        {
+            using (var client = new WebClient { Encoding = Encoding.UTF8 })
+            {
+                var reply = client.DownloadString(string.Format("{0}/test/order/{1}?{2}", TestEnvironment.ServerUrl, action, query));
+                Assert.Equal(1, (int)Newtonsoft.Json.Linq.JObject.Parse(reply)["status"]);
+            }
+        }
+
+        private static T Get<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        private static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Waits up to 30 s, pumping the test thread's messages (the forms live on it)
+        /// </summary>
+        private static void WaitFor(Func<bool> condition)
+        {
+            var end = DateTime.Now.AddSeconds(30);
+            while (!condition() && DateTime.Now < end)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(condition());
+        }
+
+        #endregion
+    }
+}
