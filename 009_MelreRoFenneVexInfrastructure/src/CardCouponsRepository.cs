@@ -187,28 +187,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
 
         private static List<VerifyCode> Query(string sql, Action<SqliteCommand> addParameters)
         {
-            var list = new List<VerifyCode>();
-            try
-            {
-                using (var connection = ClientDb.Open())
-                using (var command = connection.CreateCommand())
-                {
-                    command.CommandText = sql;
-                    addParameters(command);
-                    using (var reader = command.ExecuteReader())
-                    {
-                        while (reader.Read())
-                        {
-                            list.Add(ReadItem(reader));
-                        }
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                LogUtil.ErrorLog("读取核销记录失败", ex);
-            }
-            return list;
+            return ClientDb.Query(sql, addParameters, ReadItem, "读取核销记录失败");
         }
 
         private static VerifyCode ReadItem(SqliteDataReader reader)

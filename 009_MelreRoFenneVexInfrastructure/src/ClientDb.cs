@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+
+using MelreRo.FenneVex.Common;
 
 using Mono.Data.Sqlite;
 
@@ -50,6 +53,35 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
         internal static string QuoteName(string name)
         {
             return "\"" + name.Replace("\"", "\"\"") + "\"";
+        }
+
+        /// <summary>
+        /// 查询并逐行转换；出错时记录日志（errorText）并返回已读到的行
+        /// </summary>
+        internal static List<T> Query<T>(string sql, Action<SqliteCommand> addParameters, Func<SqliteDataReader, T> read, string errorText)
+        {
+            var list = new List<T>();
+            try
+            {
+                using (var connection = Open())
+                using (var command = connection.CreateCommand())
+                {
+                    command.CommandText = sql;
+                    addParameters(command);
+                    using (var reader = command.ExecuteReader())
+                    {
+                        while (reader.Read())
+                        {
+                            list.Add(read(reader));
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LogUtil.ErrorLog(errorText, ex);
+            }
+            return list;
         }
     }
 }

@@ -346,28 +346,7 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
 
         private static List<T> Query<T>(string sql, Action<SqliteCommand> addParameters, Func<SqliteDataReader, T> read)
         {
-            var list = new List<T>();
-            try
-            {
-                using (var connection = ClientDb.Open())
-                using (var command = connection.CreateCommand())
-                {
-                    command.CommandText = sql;
-                    addParameters(command);
-                    using (var reader = command.ExecuteReader())
-                    {
-                        while (reader.Read())
-                        {
-                            list.Add(read(reader));
-                        }
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                LogUtil.ErrorLog("读取在线订单失败", ex);
-            }
-            return list;
+            return ClientDb.Query(sql, addParameters, read, "读取在线订单失败");
         }
 
         /// <summary>
