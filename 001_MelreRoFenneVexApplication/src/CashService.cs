@@ -28,6 +28,11 @@ namespace MelreRo.FenneVex.Application
         public const int PayStatusFailed = 9;
 
         /// <summary>
+        /// 结算的行：SettlementItem 的 &lt;支付方式&gt;_&lt;行&gt;_num、_money，依次为待付、成功、失败、已撤、已退
+        /// </summary>
+        public static readonly string[] SettlementRows = { "unpaid", "paid", "failed", "canceled", "refunded" };
+
+        /// <summary>
         /// 查询付款状态的间隔（毫秒）
         /// </summary>
         private const int PollInterval = 2000;
@@ -311,16 +316,15 @@ namespace MelreRo.FenneVex.Application
                 Text("开始时间：" + UnixTimeUtil.UnixTimeToDateTime(settlementItem.StartTime)),
                 Text("结束时间：" + UnixTimeUtil.UnixTimeToDateTime(settlementItem.EndTime))
             };
-            var rows = new[] { "unpaid", "paid", "failed", "canceled", "refunded" };
             var rowNames = new[] { "待付", "成功", "失败", "已撤", "已退" };
             foreach (var payment in new[] { "alipay", "wxpay", "bdpay" })
             {
                 lines.Add(new ContentProperty { ContentType = ContentTypeEnum.Split, Content = "-", Font = new Font("Arial", 8F) });
                 lines.Add(Text(GetPaymentName(payment)));
-                for (var i = 0; i < rows.Length; i++)
+                for (var i = 0; i < SettlementRows.Length; i++)
                 {
-                    var num = typeof(SettlementItem).GetProperty(payment + "_" + rows[i] + "_num").GetValue(settlementItem);
-                    var money = (float)typeof(SettlementItem).GetProperty(payment + "_" + rows[i] + "_money").GetValue(settlementItem);
+                    var num = typeof(SettlementItem).GetProperty(payment + "_" + SettlementRows[i] + "_num").GetValue(settlementItem);
+                    var money = (float)typeof(SettlementItem).GetProperty(payment + "_" + SettlementRows[i] + "_money").GetValue(settlementItem);
                     lines.Add(Text(string.Format("{0}：{1}笔  {2}元", rowNames[i], num, Money(money))));
                 }
             }
@@ -380,7 +384,10 @@ namespace MelreRo.FenneVex.Application
             }
         }
 
-        private static string GetPaymentName(string payment)
+        /// <summary>
+        /// 支付方式代码（alipay、wxpay、bdpay）的名称
+        /// </summary>
+        public static string GetPaymentName(string payment)
         {
             switch (payment)
             {
@@ -391,7 +398,7 @@ namespace MelreRo.FenneVex.Application
                 case "bdpay":
                     return "百度钱包";
                 default:
-                    return payment;
+                    return payment ?? string.Empty;
             }
         }
 

@@ -589,34 +589,32 @@ namespace MelreRo.FenneVex.App
 
         private void SetCustomerFrmStatus(bool show)
         {
-            if (show)
-            {
-                if (_customerFrm == null || _customerFrm.IsDisposed)
-                {
-                    _customerFrm = new CustomerFrm();
-                }
-                _customerFrm.Show();
-            }
-            else if (_customerFrm != null && !_customerFrm.IsDisposed)
-            {
-                _customerFrm.Hide();
-            }
+            _customerFrm = SetFormStatus(_customerFrm, show, () => new CustomerFrm());
         }
 
         private void SetMiniFrmStatus(bool show)
         {
+            _miniFrm = SetFormStatus(_miniFrm, show, () => new MiniFrm(ShowMainWindow));
+        }
+
+        /// <summary>
+        /// 显示（已关闭或未创建时新建）或隐藏窗口，返回该窗口
+        /// </summary>
+        private static T SetFormStatus<T>(T form, bool show, Func<T> create) where T : Form
+        {
             if (show)
             {
-                if (_miniFrm == null || _miniFrm.IsDisposed)
+                if (form == null || form.IsDisposed)
                 {
-                    _miniFrm = new MiniFrm(ShowMainWindow);
+                    form = create();
                 }
-                _miniFrm.Show();
+                form.Show();
             }
-            else if (_miniFrm != null && !_miniFrm.IsDisposed)
+            else if (form != null && !form.IsDisposed)
             {
-                _miniFrm.Hide();
+                form.Hide();
             }
+            return form;
         }
 
         /// <summary>

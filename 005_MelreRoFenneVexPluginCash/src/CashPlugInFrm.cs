@@ -225,7 +225,7 @@ namespace MelreRo.FenneVex.Plugin.Cash
             row.SubItems.Add(order.Buyer_Account ?? string.Empty);
             row.SubItems.Add(new ListViewItem.ListViewSubItem(row, UnixTimeUtil.UnixTimeToDateTime(order.AddTime)) { Tag = order.AddTime });
             row.SubItems.Add(GetStatusText(order));
-            row.SubItems.Add(GetPaymentName(order.Payment));
+            row.SubItems.Add(CashService.GetPaymentName(order.Payment));
             row.SubItems.Add(order.NickName ?? string.Empty);
             row.SubItems.Add(order.PayTime.ToString());
             row.SubItems.Add(order.Payment ?? string.Empty);
@@ -259,17 +259,6 @@ namespace MelreRo.FenneVex.Plugin.Cash
                 case CashService.PayStatusClosed: return "已撤销";
                 case CashService.PayStatusPaid: return "成功";
                 default: return "失败";
-            }
-        }
-
-        private static string GetPaymentName(string payment)
-        {
-            switch (payment)
-            {
-                case "alipay": return "支付宝";
-                case "wxpay": return "微信";
-                case "bdpay": return "百度钱包";
-                default: return payment ?? string.Empty;
             }
         }
 
@@ -347,14 +336,11 @@ namespace MelreRo.FenneVex.Plugin.Cash
                 var orders = _cashWaterService.GetOrderList(payStatus: null, startTime: startTime, endTime: endTime);
                 foreach (var pair in Utils.GetPrintData(orders))
                 {
-                    var rows = new[] { "unpaid", "paid", "failed", "canceled", "refunded" };
-                    for (var i = 0; i < pair.Value.Count && i < rows.Length; i++)
+                    // 只有 alipay、wxpay、bdpay 有行，其余支付方式的行为空
+                    for (var i = 0; i < pair.Value.Count; i++)
                     {
-                        var num = typeof(SettlementItem).GetProperty(pair.Key + "_" + rows[i] + "_num");
-                        if (num == null)
-                            continue;
-                        num.SetValue(settlement, pair.Value[i].TotalAmount);
-                        typeof(SettlementItem).GetProperty(pair.Key + "_" + rows[i] + "_money").SetValue(settlement, pair.Value[i].TotalMoney);
+                        typeof(SettlementItem).GetProperty(pair.Key + "_" + CashService.SettlementRows[i] + "_num").SetValue(settlement, pair.Value[i].TotalAmount);
+                        typeof(SettlementItem).GetProperty(pair.Key + "_" + CashService.SettlementRows[i] + "_money").SetValue(settlement, pair.Value[i].TotalMoney);
                     }
                 }
                 _cashWaterService.AddSettlement(settlement);

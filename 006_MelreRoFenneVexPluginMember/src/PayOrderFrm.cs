@@ -7,7 +7,6 @@ using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Domain.Model;
 using MelreRo.FenneVex.Plugin.Member.Common;
 using MelreRo.FenneVex.PluginApi;
-using MelreRo.FenneVex.Resources;
 
 namespace MelreRo.FenneVex.Plugin.Member
 {
@@ -16,7 +15,6 @@ namespace MelreRo.FenneVex.Plugin.Member
     /// </summary>
     public class PayOrderFrm : Form
     {
-        private readonly IAppContext _appContext;
         private readonly IMemberService _memberService;
         private readonly MemberInfo _memberInfo;
         private readonly TempPayOrder _tempPayOrder;
@@ -26,9 +24,6 @@ namespace MelreRo.FenneVex.Plugin.Member
         /// </summary>
         private bool _isPayLock;
 
-        private Panel pnlHeader;
-        private Label lblFormTitle;
-        private PictureBox pbClose;
         private Label lblMember;
         private Label lblDueAmount;
         private Label lblMoney;
@@ -43,7 +38,6 @@ namespace MelreRo.FenneVex.Plugin.Member
         /// </summary>
         public PayOrderFrm(IAppContext appContext, IMemberService memberService, MemberInfo memberInfo, TempPayOrder tempPayOrder)
         {
-            _appContext = appContext;
             _memberService = memberService;
             _memberInfo = memberInfo;
             _tempPayOrder = tempPayOrder;
@@ -58,16 +52,6 @@ namespace MelreRo.FenneVex.Plugin.Member
             tbBalancePay.KeyPress += (sender, args) => Utils.CheckInputKeyChar(sender, null, args);
             lblOK.Click += lblOK_Click;
             lblCancel.Click += (sender, args) => CloseForm();
-            pbClose.Click += (sender, args) => CloseForm();
-            foreach (var button in new[] { lblOK, lblCancel })
-            {
-                button.MouseEnter += Utils.BtnMouseEnter;
-                button.MouseLeave += Utils.BtnMouseLeave;
-                button.MouseDown += Utils.BtnMouseDown;
-                button.MouseUp += Utils.BtnMouseUp;
-            }
-            pbClose.MouseEnter += NavigateStyleTool.MouseEnter;
-            pbClose.MouseLeave += NavigateStyleTool.MouseLeave;
         }
 
         private void InitData()
@@ -162,11 +146,6 @@ namespace MelreRo.FenneVex.Plugin.Member
         {
             var green = Color.FromArgb(50, 150, 28);
             var font = new Font("Microsoft YaHei", 12F);
-            pnlHeader = new Panel { Dock = DockStyle.Top, Height = 38, BackgroundImage = ImagesContainer.GetImage("box_tbg.png") };
-            lblFormTitle = new Label { Text = "会员支付", AutoSize = true, BackColor = Color.Transparent, ForeColor = Color.White, Location = new Point(12, 9), Font = font };
-            pbClose = new PictureBox { Dock = DockStyle.Right, Width = 30, Cursor = Cursors.Hand, BackColor = Color.Transparent, Tag = "icon_close_{0}.png", BackgroundImage = ImagesContainer.GetImage("icon_close_normal.png") };
-            pnlHeader.Controls.Add(pbClose);
-            pnlHeader.Controls.Add(lblFormTitle);
             lblMember = new Label { AutoSize = true, Location = new Point(40, 56), Font = font, ForeColor = green };
             lblDueAmount = new Label { AutoSize = true, Location = new Point(40, 90), Font = font };
             lblMoney = new Label { AutoSize = true, Location = new Point(40, 124), Font = font };
@@ -175,16 +154,11 @@ namespace MelreRo.FenneVex.Plugin.Member
             var lblCash = new Label { Text = "现金支付：", AutoSize = true, Location = new Point(40, 196), Font = font };
             lblCashPay = new Label { AutoSize = true, Location = new Point(130, 196), Font = font, ForeColor = green };
             lblMsg = new Label { AutoSize = true, Location = new Point(40, 228), ForeColor = Color.Red };
-            lblOK = new Label { Text = "确认支付", Size = new Size(90, 30), Location = new Point(90, 254), TextAlign = ContentAlignment.MiddleCenter, BackColor = green, ForeColor = Color.White, Cursor = Cursors.Hand };
-            lblCancel = new Label { Text = "取消", Size = new Size(90, 30), Location = new Point(210, 254), TextAlign = ContentAlignment.MiddleCenter, BackColor = green, ForeColor = Color.White, Cursor = Cursors.Hand };
-            Controls.AddRange(new Control[] { lblMember, lblDueAmount, lblMoney, lblBalance, tbBalancePay, lblCash, lblCashPay, lblMsg, lblOK, lblCancel, pnlHeader });
-            BackColor = Color.FromArgb(248, 248, 248);
+            lblOK = Utils.CreateButton("确认支付", 90, 254, 90, 30);
+            lblCancel = Utils.CreateButton("取消", 210, 254, 90, 30);
+            Controls.AddRange(new Control[] { lblMember, lblDueAmount, lblMoney, lblBalance, tbBalancePay, lblCash, lblCashPay, lblMsg, lblOK, lblCancel });
             ClientSize = new Size(390, 300);
-            Font = new Font("Microsoft YaHei", 9F);
-            FormBorderStyle = FormBorderStyle.None;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterScreen;
-            Text = "会员支付";
+            Utils.InitDialog(this, "会员支付", CloseForm);
         }
     }
 }

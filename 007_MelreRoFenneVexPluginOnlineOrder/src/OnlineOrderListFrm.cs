@@ -189,8 +189,7 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder
             {
                 return;
             }
-            var pageCount = Math.Max(1, (_page.DataCount + PageSize - 1) / PageSize);
-            _page.CurrentPage = Math.Max(1, Math.Min(pageIndex, pageCount));
+            _page.CurrentPage = Math.Max(1, Math.Min(pageIndex, PageCount));
             var type = _currentType.Value;
             var content = txtSearch.Text.Trim();
             var payStatus = Utils.GetRdobtnCtrVal(pnlPayStatus);
@@ -220,7 +219,15 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder
                 lvOrderList.Items.Add(row);
             }
             lvOrderList.EndUpdate();
-            lblPageInfo.Text = string.Format("第{0}/{1}页 共{2}条", _page.CurrentPage, Math.Max(1, (_page.DataCount + PageSize - 1) / PageSize), _page.DataCount);
+            lblPageInfo.Text = string.Format("第{0}/{1}页 共{2}条", _page.CurrentPage, PageCount, _page.DataCount);
+        }
+
+        /// <summary>
+        /// 总页数（至少 1 页）
+        /// </summary>
+        private int PageCount
+        {
+            get { return Math.Max(1, (_page.DataCount + PageSize - 1) / PageSize); }
         }
 
         /// <summary>

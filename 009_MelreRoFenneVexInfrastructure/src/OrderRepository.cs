@@ -210,7 +210,8 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
             try
             {
                 var columns = Columns(item.GetType()).ToList();
-                using (var connection = Open(table))
+                AddBaseColumns(table);
+                using (var connection = ClientDb.Open())
                 using (var command = connection.CreateCommand())
                 {
                     command.CommandText = string.Format("INSERT INTO {0} ({1}) VALUES ({2})", ClientDb.QuoteName(table),
@@ -234,7 +235,8 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
             try
             {
                 var columns = Columns(item.GetType()).Where(c => c.Name != keyColumn).ToList();
-                using (var connection = Open(table))
+                AddBaseColumns(table);
+                using (var connection = ClientDb.Open())
                 using (var command = connection.CreateCommand())
                 {
                     command.CommandText = string.Format("UPDATE {0} SET {1} WHERE {2} = @key", ClientDb.QuoteName(table),
@@ -259,51 +261,32 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
         /// </summary>
         private static List<T> Query<T>(string table, string condition, string orderBy, Dictionary<string, object> values, Page page) where T : new()
         {
-            var list = new List<T>();
-            try
+            AddBaseColumns(table);
+            var errorText = string.Format("查询本地表失败:{0}", table);
+            var limit = string.Empty;
+            if (page != null)
             {
-                using (var connection = Open(table))
+                page.DataCount = ClientDb.Query("SELECT COUNT(*) FROM " + ClientDb.QuoteName(table) + condition, command => AddValues(command, values),
+                    reader => Convert.ToInt32(reader.GetValue(0)), errorText).FirstOrDefault();
+                limit = string.Format(" LIMIT {0} OFFSET {1}", page.PageSize, Math.Max(page.CurrentPage - 1, 0) * page.PageSize);
+            }
+            return ClientDb.Query("SELECT * FROM " + ClientDb.QuoteName(table) + condition + " ORDER BY " + orderBy + limit,
+                command => AddValues(command, values), ReadItem<T>, errorText);
+        }
+
+        private static T ReadItem<T>(SqliteDataReader reader) where T : new()
+        {
+            var properties = typeof(T).GetProperties();
+            var item = new T();
+            for (var i = 0; i < reader.FieldCount; i++)
+            {
+                var property = properties.FirstOrDefault(p => string.Equals(p.Name, reader.GetName(i), StringComparison.OrdinalIgnoreCase));
+                if (property != null && !reader.IsDBNull(i))
                 {
-                    var limit = string.Empty;
-                    if (page != null)
-                    {
-                        using (var count = connection.CreateCommand())
-                        {
-                            count.CommandText = "SELECT COUNT(*) FROM " + ClientDb.QuoteName(table) + condition;
-                            AddValues(count, values);
-                            page.DataCount = Convert.ToInt32(count.ExecuteScalar());
-                        }
-                        limit = string.Format(" LIMIT {0} OFFSET {1}", page.PageSize, Math.Max(page.CurrentPage - 1, 0) * page.PageSize);
-                    }
-                    using (var command = connection.CreateCommand())
-                    {
-                        command.CommandText = "SELECT * FROM " + ClientDb.QuoteName(table) + condition + " ORDER BY " + orderBy + limit;
-                        AddValues(command, values);
-                        using (var reader = command.ExecuteReader())
-                        {
-                            var properties = typeof(T).GetProperties();
-                            while (reader.Read())
-                            {
-                                var item = new T();
-                                for (var i = 0; i < reader.FieldCount; i++)
-                                {
-                                    var property = properties.FirstOrDefault(p => string.Equals(p.Name, reader.GetName(i), StringComparison.OrdinalIgnoreCase));
-                                    if (property != null && !reader.IsDBNull(i))
-                                    {
-                                        property.SetValue(item, FromDb(reader.GetValue(i), property.PropertyType));
-                                    }
-                                }
-                                list.Add(item);
-                            }
-                        }
-                    }
+                    property.SetValue(item, FromDb(reader.GetValue(i), property.PropertyType));
                 }
             }
-            catch (Exception ex)
-            {
-                LogUtil.ErrorLog(string.Format("查询本地表失败:{0}", table), ex);
-            }
-            return list;
+            return item;
         }
 
         private static void AddValues(SqliteCommand command, Dictionary<string, object> values)
@@ -338,9 +321,9 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
         }
 
         /// <summary>
-        /// 打开本地库；首次用到 OrderItem 表时补上订单的基本列
+        /// 首次用到 OrderItem 表时补上订单的基本列
         /// </summary>
-        private static SqliteConnection Open(string table)
+        private static void AddBaseColumns(string table)
         {
             if (table == OrderTable && !_baseColumnsReady)
             {
@@ -371,7 +354,6 @@ namespace MelreRo.FenneVex.Infrastructure.Repository
                     }
                 }
             }
-            return ClientDb.Open();
         }
 
         #endregion

@@ -6,6 +6,7 @@ using MelreRo.FenneVex.Application;
 using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model;
+using MelreRo.FenneVex.Resources;
 
 namespace MelreRo.FenneVex.Plugin.Member.Common
 {
@@ -18,6 +19,11 @@ namespace MelreRo.FenneVex.Plugin.Member.Common
         /// 主窗体遮罩层消息（wParam/lParam 0 显示，1 隐藏）
         /// </summary>
         private const int WM_USER_SHOWOPAQUELAYER = 1133;
+
+        /// <summary>
+        /// 按钮绿色
+        /// </summary>
+        private static readonly Color BtnColor = Color.FromArgb(50, 150, 28);
 
         #region 按钮样式（按钮均为绿色，不读 Tag）
 
@@ -34,7 +40,7 @@ namespace MelreRo.FenneVex.Plugin.Member.Common
         /// </summary>
         public static void BtnMouseLeave(object sender, EventArgs e)
         {
-            SetBackColor(sender, Color.FromArgb(50, 150, 28));
+            SetBackColor(sender, BtnColor);
         }
 
         /// <summary>
@@ -60,7 +66,41 @@ namespace MelreRo.FenneVex.Plugin.Member.Common
                 control.BackColor = color;
         }
 
+        /// <summary>
+        /// 绿色按钮（Label），带上面的鼠标样式
+        /// </summary>
+        public static Label CreateButton(string text, int x, int y, int width, int height)
+        {
+            var button = new Label { Text = text, Size = new Size(width, height), Location = new Point(x, y), TextAlign = ContentAlignment.MiddleCenter, BackColor = BtnColor, ForeColor = Color.White, Cursor = Cursors.Hand };
+            button.MouseEnter += BtnMouseEnter;
+            button.MouseLeave += BtnMouseLeave;
+            button.MouseDown += BtnMouseDown;
+            button.MouseUp += BtnMouseUp;
+            return button;
+        }
+
         #endregion
+
+        /// <summary>
+        /// 弹窗外观：无边框、屏幕居中，顶部标题栏（标题、关闭按钮，点关闭调用 onClose）；在窗体控件都加好后调用
+        /// </summary>
+        public static void InitDialog(Form form, string title, Action onClose)
+        {
+            var pnlHeader = new Panel { Dock = DockStyle.Top, Height = 38, BackgroundImage = ImagesContainer.GetImage("box_tbg.png") };
+            var pbClose = new PictureBox { Dock = DockStyle.Right, Width = 30, Cursor = Cursors.Hand, BackColor = Color.Transparent, Tag = "icon_close_{0}.png", BackgroundImage = ImagesContainer.GetImage("icon_close_normal.png") };
+            pbClose.Click += (sender, args) => onClose();
+            pbClose.MouseEnter += NavigateStyleTool.MouseEnter;
+            pbClose.MouseLeave += NavigateStyleTool.MouseLeave;
+            pnlHeader.Controls.Add(pbClose);
+            pnlHeader.Controls.Add(new Label { Text = title, AutoSize = true, BackColor = Color.Transparent, ForeColor = Color.White, Location = new Point(12, 9), Font = new Font("Microsoft YaHei", 12F) });
+            form.Controls.Add(pnlHeader);
+            form.BackColor = Color.FromArgb(248, 248, 248);
+            form.Font = new Font("Microsoft YaHei", 9F);
+            form.FormBorderStyle = FormBorderStyle.None;
+            form.ShowInTaskbar = false;
+            form.StartPosition = FormStartPosition.CenterScreen;
+            form.Text = title;
+        }
 
         #region 主窗体遮罩层
 

@@ -68,13 +68,6 @@ namespace MelreRo.FenneVex.Plugin.Member.Controls
             lblDelScore.Click += (sender, args) => ChangeScore(false);
             lblSetPayPwd.Click += lblSetPayPwd_Click;
             tbScore.KeyPress += (sender, args) => args.Handled = !char.IsDigit(args.KeyChar) && args.KeyChar != '\b';
-            foreach (var button in new[] { lblPay, lblSendCoupon, lblRecharge, lblSendScore, lblDelScore, lblSetPayPwd })
-            {
-                button.MouseEnter += Utils.BtnMouseEnter;
-                button.MouseLeave += Utils.BtnMouseLeave;
-                button.MouseDown += Utils.BtnMouseDown;
-                button.MouseUp += Utils.BtnMouseUp;
-            }
         }
 
         /// <summary>
@@ -288,29 +281,27 @@ namespace MelreRo.FenneVex.Plugin.Member.Controls
 
         private void InitializeComponent()
         {
-            var green = Color.FromArgb(50, 150, 28);
             var font = new Font("Microsoft YaHei", 11F);
-            Func<string, int, int, int, Label> button = (text, x, y, width) => new Label { Text = text, Size = new Size(width, 30), Location = new Point(x, y), TextAlign = ContentAlignment.MiddleCenter, BackColor = green, ForeColor = Color.White, Cursor = Cursors.Hand };
             lblBackBtn = new Label { Text = "返回", Size = new Size(70, 30), Location = new Point(20, 14), TextAlign = ContentAlignment.MiddleCenter, BackColor = Color.FromArgb(40, 45, 29), ForeColor = Color.White, Cursor = Cursors.Hand };
             var lblTitle = new Label { Text = "会员详情", AutoSize = true, Location = new Point(100, 16), Font = new Font("Microsoft YaHei", 12F) };
             lblInfo = new Label { Location = new Point(40, 64), Size = new Size(300, 240), Font = font, BackColor = Color.White, Padding = new Padding(10) };
-            lblPay = button("会员消费", 40, 320, 140);
-            lblSendCoupon = button("发放卡券", 200, 320, 140);
+            lblPay = Utils.CreateButton("会员消费", 40, 320, 140, 30);
+            lblSendCoupon = Utils.CreateButton("发放卡券", 200, 320, 140, 30);
             var controls = new List<Control> { lblBackBtn, lblTitle, lblInfo, lblPay, lblSendCoupon };
 
             controls.Add(new Label { Text = "会员充值", AutoSize = true, Location = new Point(380, 64), Font = font });
             cbRule = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "Title", Location = new Point(380, 94), Width = 170, Font = font };
-            lblRecharge = button("充值", 560, 94, 80);
+            lblRecharge = Utils.CreateButton("充值", 560, 94, 80, 30);
 
             controls.Add(new Label { Text = "积分管理", AutoSize = true, Location = new Point(380, 150), Font = font });
             cbReason = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "Reason", Location = new Point(380, 180), Width = 170, Font = font };
             tbScore = new TextBox { Location = new Point(560, 180), Width = 80, Font = font };
-            lblSendScore = button("赠送", 380, 220, 80);
-            lblDelScore = button("扣减", 470, 220, 80);
+            lblSendScore = Utils.CreateButton("赠送", 380, 220, 80, 30);
+            lblDelScore = Utils.CreateButton("扣减", 470, 220, 80, 30);
 
             controls.Add(new Label { Text = "支付密码", AutoSize = true, Location = new Point(380, 276), Font = font });
             tbPayPwd = new TextBox { Location = new Point(380, 306), Width = 170, Font = font, PasswordChar = '*', MaxLength = 20 };
-            lblSetPayPwd = button("设置", 560, 306, 80);
+            lblSetPayPwd = Utils.CreateButton("设置", 560, 306, 80, 30);
 
             lblMsg = new Label { AutoSize = true, Location = new Point(40, 380), ForeColor = Color.Red, Font = font };
             controls.AddRange(new Control[] { cbRule, lblRecharge, cbReason, tbScore, lblSendScore, lblDelScore, tbPayPwd, lblSetPayPwd, lblMsg });

@@ -65,13 +65,6 @@ namespace MelreRo.FenneVex.Plugin.Member.Controls
             lblGenerate.Click += (sender, args) => GenerateCardNum();
             lblPhoto.Click += lblPhoto_Click;
             lblRegister.Click += lblRegister_Click;
-            foreach (var button in new[] { lblGenerate, lblPhoto, lblRegister })
-            {
-                button.MouseEnter += Utils.BtnMouseEnter;
-                button.MouseLeave += Utils.BtnMouseLeave;
-                button.MouseDown += Utils.BtnMouseDown;
-                button.MouseUp += Utils.BtnMouseUp;
-            }
         }
 
         /// <summary>
@@ -210,7 +203,6 @@ namespace MelreRo.FenneVex.Plugin.Member.Controls
 
         private void InitializeComponent()
         {
-            var green = Color.FromArgb(50, 150, 28);
             var font = new Font("Microsoft YaHei", 11F);
             lblBackBtn = new Label { Text = "返回", Size = new Size(70, 30), Location = new Point(20, 14), TextAlign = ContentAlignment.MiddleCenter, BackColor = Color.FromArgb(40, 45, 29), ForeColor = Color.White, Cursor = Cursors.Hand };
             var lblTitle = new Label { Text = "会员注册", AutoSize = true, Location = new Point(100, 16), Font = new Font("Microsoft YaHei", 12F) };
@@ -222,7 +214,7 @@ namespace MelreRo.FenneVex.Plugin.Member.Controls
             }
             cbCardType = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "Cardname", Location = new Point(150, 74), Width = 200, Font = font };
             tbCardNum = new TextBox { Location = new Point(150, 120), Width = 200, Font = font };
-            lblGenerate = new Label { Text = "生成卡号", Size = new Size(80, 28), Location = new Point(360, 120), TextAlign = ContentAlignment.MiddleCenter, BackColor = green, ForeColor = Color.White, Cursor = Cursors.Hand };
+            lblGenerate = Utils.CreateButton("生成卡号", 360, 120, 80, 28);
             tbName = new TextBox { Location = new Point(150, 166), Width = 200, Font = font, MaxLength = 20 };
             rbBoy = new RadioButton { Text = "男", Checked = true, Width = 60, Location = new Point(150, 212), Font = font };
             rbGirl = new RadioButton { Text = "女", Width = 60, Location = new Point(220, 212), Font = font };
@@ -230,8 +222,9 @@ namespace MelreRo.FenneVex.Plugin.Member.Controls
             tbPassword = new TextBox { Location = new Point(150, 304), Width = 200, Font = font, PasswordChar = '*' };
             tbNotes = new TextBox { Location = new Point(150, 350), Size = new Size(290, 60), Font = font, Multiline = true };
             picPortrait = new PictureBox { Location = new Point(480, 74), Size = new Size(160, 160), BorderStyle = BorderStyle.FixedSingle, SizeMode = PictureBoxSizeMode.Zoom, BackColor = Color.White };
-            lblPhoto = new Label { Text = "拍照", Size = new Size(80, 28), Location = new Point(520, 244), TextAlign = ContentAlignment.MiddleCenter, BackColor = green, ForeColor = Color.White, Cursor = Cursors.Hand };
-            lblRegister = new Label { Text = "注册", Size = new Size(120, 34), Location = new Point(150, 440), TextAlign = ContentAlignment.MiddleCenter, BackColor = green, ForeColor = Color.White, Cursor = Cursors.Hand, Font = font };
+            lblPhoto = Utils.CreateButton("拍照", 520, 244, 80, 28);
+            lblRegister = Utils.CreateButton("注册", 150, 440, 120, 34);
+            lblRegister.Font = font;
             lblMsg = new Label { AutoSize = true, Location = new Point(150, 486), ForeColor = Color.Red, Font = font };
             controls.AddRange(new Control[] { cbCardType, tbCardNum, lblGenerate, tbName, rbBoy, rbGirl, tbTel, tbPassword, tbNotes, picPortrait, lblPhoto, lblRegister, lblMsg });
             Controls.AddRange(controls.ToArray());

@@ -112,6 +112,11 @@ def _balances(member):
     return {"leftmoney": _money(member["money"] - member["freemoney"]), "leftfreemoney": _money(member["freemoney"])}
 
 
+def _listing(name):
+    """A call that returns the seed list state["member_" + name] as it is."""
+    return lambda state, params: (1, "成功", _book(state)["member_" + name])
+
+
 def cardlist(state, params):
     _book(state)
     return 1, "成功", [{"id": c["id"], "cardid": c["cardid"], "cardname": c["cardname"]} for c in state["member_cards"]]
@@ -177,16 +182,6 @@ def add(state, params):
               "notes": params.get("notes", ""), "paypwd": "", "password": params.get("password", "")}
     state["members"].append(member)
     return 1, "注册成功", member["id"]
-
-
-def rulelist(state, params):
-    _book(state)
-    return 1, "成功", state["member_rules"]
-
-
-def reasons(state, params):
-    _book(state)
-    return 1, "成功", state["member_reasons"]
 
 
 def recharge(state, params):
@@ -337,21 +332,6 @@ def paypwd(state, params):
     return 1, "设置成功", None
 
 
-def platpasslist(state, params):
-    _book(state)
-    return 1, "成功", state["member_platpasses"]
-
-
-def alipasslist(state, params):
-    _book(state)
-    return 1, "成功", state["member_alipasses"]
-
-
-def wxpasslist(state, params):
-    _book(state)
-    return 1, "成功", state["member_wxpasses"]
-
-
 def sendplatpass(state, params):
     _book(state)
     member = _member_by_id(state, _number(params, "memberid"))
@@ -438,10 +418,11 @@ def test_upload(state, params):
 
 
 ROUTES = {"cardlist": cardlist, "list": member_list, "info": info, "cardnum": cardnum, "upload": upload, "add": add,
-          "rulelist": rulelist, "reasons": reasons, "recharge": recharge, "memcdiscount": memcdiscount,
-          "calcdiscount": calcdiscount, "coupon": coupon, "payorder": payorder, "rescore": rescore,
-          "delscore": delscore, "paypwd": paypwd, "platpasslist": platpasslist, "alipasslist": alipasslist,
-          "wxpasslist": wxpasslist, "sendplatpass": sendplatpass, "sendalipass": sendalipass,
-          "sendwxpass": sendwxpass, "expenselog": expenselog, "rechargelog": rechargelog, "scorelog": scorelog}
+          "rulelist": _listing("rules"), "reasons": _listing("reasons"), "recharge": recharge,
+          "memcdiscount": memcdiscount, "calcdiscount": calcdiscount, "coupon": coupon, "payorder": payorder,
+          "rescore": rescore, "delscore": delscore, "paypwd": paypwd, "platpasslist": _listing("platpasses"),
+          "alipasslist": _listing("alipasses"), "wxpasslist": _listing("wxpasses"), "sendplatpass": sendplatpass,
+          "sendalipass": sendalipass, "sendwxpass": sendwxpass, "expenselog": expenselog, "rechargelog": rechargelog,
+          "scorelog": scorelog}
 KEYED = set(ROUTES)
 TEST_ROUTES = {"upload": test_upload}

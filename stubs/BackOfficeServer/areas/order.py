@@ -21,7 +21,6 @@ import hashlib
 import itertools
 import time
 
-KEYED = {"pay", "repay", "status", "cancel", "refund", "detail", "list"}
 PAYMENTS = {"1": "wxpay", "2": "alipay", "3": "bdpay"}
 _ids = itertools.count(1)
 
@@ -155,4 +154,5 @@ def reset(state, params):
 
 ROUTES = {"pay": pay, "repay": repay, "status": status, "cancel": cancel, "refund": refund, "detail": detail,
           "list": order_list}
+KEYED = set(ROUTES)
 TEST_ROUTES = {"markpaid": mark_paid, "reset": reset}

@@ -5,6 +5,7 @@ using MelreRo.FenneVex.App;
 using MelreRo.FenneVex.App.UControl;
 using MelreRo.FenneVex.Application;
 using Xunit;
+using static MelreRo.FenneVex.Tests.Support.TestEnvironment;
 
 namespace MelreRo.FenneVex.Plugin.Member.Tests
 {
@@ -29,7 +30,7 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
                     .FirstOrDefault(c => c.PlugInModel.Name == "Member")) != null, "market card");
                 Assert.True(card.PlugInModel.IsInstall);
 
-                Click(Get<Label>(card, "lblInstall"));
+                Click(Private<Label>(card, "lblInstall"));
                 WaitFor(() => main.GetPluginForms().ContainsKey("Member"), "installed and loaded");
                 Assert.True(File.Exists(Path.Combine(folder, "MelreRo.FenneVex.Plugin.Member.dll")));
                 Assert.Contains(GlobalCacheService.Instance.NavigateConfig.Navigates, n => n.Name == "Member" && n.Path == "MelreRo.FenneVex.Plugin.Member.dll");
@@ -38,19 +39,19 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
                 var form = main.GetPluginForms()["Member"];
                 Assert.Equal("MelreRo.FenneVex.Plugin.Member.MemberListFrm", form.GetType().FullName);
                 Assert.True(form.Visible);
-                var grid = Get<DataGridView>(form, "dgvDataList");
+                var grid = Private<DataGridView>(form, "dgvDataList");
                 WaitFor(() => grid.Rows.Cast<DataGridViewRow>().Any(r => "88000001".Equals(r.Cells[1].Value)), "member list");
 
                 // the loaded plug-in opens its register view and the camera
-                Click(Get<Label>(form, "lblMemRegister"));
-                var mask = Get<Panel>(form, "plMaskContainer");
+                Click(Private<Label>(form, "lblMemRegister"));
+                var mask = Private<Panel>(form, "plMaskContainer");
                 WaitFor(() => mask.Visible && mask.Controls.Count == 1, "register view");
-                Click(Get<Label>(mask.Controls[0], "lblPhoto"));
+                Click(Private<Label>(mask.Controls[0], "lblPhoto"));
                 Form camera = null;
                 WaitFor(() => (camera = OpenForm(f => f.GetType().Name == "CameraFrm")) != null, "camera");
-                var cameraControl = Get<Control>(camera, "cameraControl");
+                var cameraControl = Private<Control>(camera, "cameraControl");
                 WaitFor(() => (bool)cameraControl.GetType().GetProperty("CameraCreated").GetValue(cameraControl), "camera opened");
-                Click(Get<Label>(camera, "lblCancel"));
+                Click(Private<Label>(camera, "lblCancel"));
                 Assert.True(camera.IsDisposed);
             }
             Directory.Delete(folder, true);

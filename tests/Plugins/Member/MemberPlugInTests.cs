@@ -7,6 +7,7 @@ using MelreRo.FenneVex.Plugin.Member.Common;
 using MelreRo.FenneVex.Plugin.Member.Controls;
 using MelreRo.FenneVex.Plugin.Member.Controls.Camera;
 using Xunit;
+using static MelreRo.FenneVex.Tests.Support.TestEnvironment;
 
 namespace MelreRo.FenneVex.Plugin.Member.Tests
 {
@@ -23,13 +24,13 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
             form.TopLevel = false;
             MainWindow.Controls.Add(form);
             form.Show();
-            var grid = Get<DataGridView>(form, "dgvDataList");
+            var grid = Private<DataGridView>(form, "dgvDataList");
             WaitFor(() => grid.Rows.Cast<DataGridViewRow>().Any(r => "88000001".Equals(r.Cells[1].Value)), "first page");
             Assert.Equal("张三", grid.Rows[0].Cells[3].Value);
             Assert.Equal("正常", grid.Rows[0].Cells[7].Value);
 
             // card strip: 普通卡 shows only level-3 members
-            var nav = Get<Panel>(form, "pnlNav");
+            var nav = Private<Panel>(form, "pnlNav");
             Label card = null;
             WaitFor(() => (card = nav.Controls.Find("lblCardType3", true).OfType<Label>().FirstOrDefault()) != null, "card strip");
             Assert.Equal("普通卡", card.Text);
@@ -39,20 +40,20 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
                 && grid.Rows.Cast<DataGridViewRow>().Where(r => r.Cells[1].Value != null).All(r => "3".Equals(r.Cells[2].Value)), "card filter");
 
             // a keyword with one hit opens that member's detail
-            Get<TextBox>(form, "tbKeyWord").Text = member.Truename;
+            Private<TextBox>(form, "tbKeyWord").Text = member.Truename;
             Assert.True(Key(form, Keys.Return));
-            var mask = Get<Panel>(form, "plMaskContainer");
+            var mask = Private<Panel>(form, "plMaskContainer");
             WaitFor(() => mask.Visible && mask.Controls.OfType<UCMemberDetail>().Any(), "detail");
-            var info = Get<Label>(mask.Controls[0], "lblInfo");
+            var info = Private<Label>(mask.Controls[0], "lblInfo");
             WaitFor(() => info.Text.Contains(member.CardNum), "detail text");
             Assert.Contains("账户余额：0.00", info.Text);
 
             // back to the list; a blank pager number does nothing
-            Click(Get<Label>(mask.Controls[0], "lblBackBtn"));
+            Click(Private<Label>(mask.Controls[0], "lblBackBtn"));
             Assert.False(mask.Visible);
-            var pager = Get<UCPager>(form, "ucPager");
-            WaitFor(() => Get<Label>(pager, "lblNum2").Text == "", "one page");
-            Click(Get<Label>(pager, "lblNum2"));
+            var pager = Private<UCPager>(form, "ucPager");
+            WaitFor(() => Private<Label>(pager, "lblNum2").Text == "", "one page");
+            Click(Private<Label>(pager, "lblNum2"));
         }
 
         [Fact]
@@ -65,7 +66,7 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
             form.Show();
             System.Windows.Forms.Application.DoEvents();
 
-            Assert.True(Get<Panel>(form, "pnlPersionMaker").Visible);
+            Assert.True(Private<Panel>(form, "pnlPersionMaker").Visible);
             Assert.False(Key(form, Keys.Return));
         }
 
@@ -75,26 +76,26 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
             var view = ShowView(new UCMemberRegister(MainWindow, Service));
             var back = false;
             view.ResultAction = () => back = true;
-            var cardType = Get<ComboBox>(view, "cbCardType");
-            var cardNum = Get<TextBox>(view, "tbCardNum");
+            var cardType = Private<ComboBox>(view, "cbCardType");
+            var cardNum = Private<TextBox>(view, "tbCardNum");
             WaitFor(() => cardType.Items.Count == 3 && cardNum.Text.Length == 8, "card types and number");
 
             cardType.SelectedIndex = 1;
-            Get<TextBox>(view, "tbName").Text = "新会员";
-            Get<TextBox>(view, "tbTel").Text = "13911112222";
-            Get<RadioButton>(view, "rbGirl").Checked = true;
-            Click(Get<Label>(view, "lblPhoto"));
+            Private<TextBox>(view, "tbName").Text = "新会员";
+            Private<TextBox>(view, "tbTel").Text = "13911112222";
+            Private<RadioButton>(view, "rbGirl").Checked = true;
+            Click(Private<Label>(view, "lblPhoto"));
             CameraFrm camera = null;
             WaitFor(() => (camera = (CameraFrm)OpenForm(f => f is CameraFrm)) != null, "camera form");
-            var cameraControl = Get<CameraControl>(camera, "cameraControl");
+            var cameraControl = Private<CameraControl>(camera, "cameraControl");
             WaitFor(() => cameraControl.CameraCreated && cameraControl.Resolution.Width == 640 && cameraControl.SnapshotSourceImage() != null, "camera opened");
-            Assert.Equal("Virtual Camera", Get<ComboBox>(camera, "cbCameraList").Text);
-            Click(Get<Label>(camera, "lblOK"));
-            Assert.True(camera.IsDisposed, Get<Label>(camera, "lblNotifyMsg").Text + " created=" + cameraControl.CameraCreated);
-            Assert.Equal(new System.Drawing.Size(200, 200), Get<PictureBox>(view, "picPortrait").Image.Size);
+            Assert.Equal("Virtual Camera", Private<ComboBox>(camera, "cbCameraList").Text);
+            Click(Private<Label>(camera, "lblOK"));
+            Assert.True(camera.IsDisposed, Private<Label>(camera, "lblNotifyMsg").Text + " created=" + cameraControl.CameraCreated);
+            Assert.Equal(new System.Drawing.Size(200, 200), Private<PictureBox>(view, "picPortrait").Image.Size);
 
             var number = cardNum.Text;
-            Click(Get<Label>(view, "lblRegister"));
+            Click(Private<Label>(view, "lblRegister"));
             WaitFor(() => back, "back to the list");
 
             var member = Service.GetMemberDetail(number);
@@ -114,22 +115,22 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
             Assert.Equal(ResultCode.Success, Service.SendPlatPass(member.Id, 11, "").Result);
             var frm = new PayOrderPreFrm(MainWindow, Service, member);
             frm.Show(MainWindow);
-            var coupon = Get<System.Collections.Generic.List<Label>>(frm, "_listCouponsLabel");
+            var coupon = Private<System.Collections.Generic.List<Label>>(frm, "_listCouponsLabel");
             WaitFor(() => coupon.Count == 3, "coupon rows");
             Assert.Contains("满100减20", coupon[2].Text);
 
-            Get<TextBox>(frm, "tbPayMoney").Text = "120";
+            Private<TextBox>(frm, "tbPayMoney").Text = "120";
             MouseClick(coupon[2]);
-            WaitFor(() => Get<Label>(frm, "lblDiscAmount").Text == "100.00", "coupon discount");
+            WaitFor(() => Private<Label>(frm, "lblDiscAmount").Text == "100.00", "coupon discount");
 
             // PayOrderFrm opens modally: pay the rest from the balance there
             string[] shown = null;
             var payDialog = OnDialog<PayOrderFrm>(dialog =>
             {
-                shown = new[] { Get<TextBox>(dialog, "tbBalancePay").Text, Get<Label>(dialog, "lblCashPay").Text };
-                Click(Get<Label>(dialog, "lblOK"));
+                shown = new[] { Private<TextBox>(dialog, "tbBalancePay").Text, Private<Label>(dialog, "lblCashPay").Text };
+                Click(Private<Label>(dialog, "lblOK"));
             });
-            Click(Get<Label>(frm, "lblNext"));
+            Click(Private<Label>(frm, "lblNext"));
             payDialog.Join();
             Assert.Equal(new[] { "100.00", "0.00" }, shown);
             Assert.True(frm.IsDisposed);
@@ -154,12 +155,12 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
             Assert.Equal(88m, Service.MemcComputeDiscount(member.Id, 100).Data.ActualPrice);
             var dialog = new PayOrderFrm(MainWindow, Service, member, order);
             dialog.Show(MainWindow);
-            Assert.Equal("110.00", Get<TextBox>(dialog, "tbBalancePay").Text);
-            Assert.Equal("66.00", Get<Label>(dialog, "lblCashPay").Text);
-            Get<TextBox>(dialog, "tbBalancePay").Text = "200";
-            Assert.Equal("提示：会员余额不足！", Get<Label>(dialog, "lblMsg").Text);
-            Get<TextBox>(dialog, "tbBalancePay").Text = "110";
-            Click(Get<Label>(dialog, "lblOK"));
+            Assert.Equal("110.00", Private<TextBox>(dialog, "tbBalancePay").Text);
+            Assert.Equal("66.00", Private<Label>(dialog, "lblCashPay").Text);
+            Private<TextBox>(dialog, "tbBalancePay").Text = "200";
+            Assert.Equal("提示：会员余额不足！", Private<Label>(dialog, "lblMsg").Text);
+            Private<TextBox>(dialog, "tbBalancePay").Text = "110";
+            Click(Private<Label>(dialog, "lblOK"));
             WaitFor(() => dialog.DialogResult == DialogResult.OK, "paid");
 
             Assert.Equal(0m, Service.GetMemberDetail(member.CardNum).Data.Money);
@@ -172,16 +173,16 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
             var member = NewMember("2");
             var frm = new SendCouponsFrm(MainWindow, Service, member);
             frm.Show(MainWindow);
-            var labels = Get<System.Collections.Generic.List<Label>>(frm, "_listPlatfromLabel");
+            var labels = Private<System.Collections.Generic.List<Label>>(frm, "_listPlatfromLabel");
             WaitFor(() => labels.Count == 3, "platform coupons");
             MouseClick(labels[2]);
 
             var remarks = OnDialog<PlatpassRemarksFrm>(dialog =>
             {
-                Get<TextBox>(dialog, "tbRemarks").Text = "生日礼券";
-                Click(Get<Label>(dialog, "lblOK"));
+                Private<TextBox>(dialog, "tbRemarks").Text = "生日礼券";
+                Click(Private<Label>(dialog, "lblOK"));
             });
-            Click(Get<Label>(frm, "lblOK"));
+            Click(Private<Label>(frm, "lblOK"));
             WaitFor(() => frm.IsDisposed, "sent and closed");
             remarks.Join();
 
@@ -210,28 +211,28 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
         {
             var member = NewMember("3");
             var view = ShowView(new UCMemberDetail(MainWindow, Service, member.CardNum));
-            var info = Get<Label>(view, "lblInfo");
-            var rules = Get<ComboBox>(view, "cbRule");
-            var message = Get<Label>(view, "lblMsg");
-            WaitFor(() => info.Text.Contains(member.CardNum) && rules.Items.Count == 3 && Get<ComboBox>(view, "cbReason").Items.Count == 4, "detail");
+            var info = Private<Label>(view, "lblInfo");
+            var rules = Private<ComboBox>(view, "cbRule");
+            var message = Private<Label>(view, "lblMsg");
+            WaitFor(() => info.Text.Contains(member.CardNum) && rules.Items.Count == 3 && Private<ComboBox>(view, "cbReason").Items.Count == 4, "detail");
 
             rules.SelectedIndex = 1;
-            Click(Get<Label>(view, "lblRecharge"));
+            Click(Private<Label>(view, "lblRecharge"));
             WaitFor(() => message.Text == "提示：充值成功：充200送30" && info.Text.Contains("账户余额：230.00"), "recharge");
             Assert.Contains("可用积分：200", info.Text);
 
-            Get<TextBox>(view, "tbScore").Text = "15";
-            Click(Get<Label>(view, "lblSendScore"));
+            Private<TextBox>(view, "tbScore").Text = "15";
+            Click(Private<Label>(view, "lblSendScore"));
             WaitFor(() => info.Text.Contains("可用积分：215"), "score added");
-            Get<TextBox>(view, "tbScore").Text = "300";
-            Click(Get<Label>(view, "lblDelScore"));
+            Private<TextBox>(view, "tbScore").Text = "300";
+            Click(Private<Label>(view, "lblDelScore"));
             WaitFor(() => message.Text == "提示：会员积分不足", "too many points");
-            Get<TextBox>(view, "tbScore").Text = "15";
-            Click(Get<Label>(view, "lblDelScore"));
+            Private<TextBox>(view, "tbScore").Text = "15";
+            Click(Private<Label>(view, "lblDelScore"));
             WaitFor(() => info.Text.Contains("可用积分：200"), "score deducted");
 
-            Get<TextBox>(view, "tbPayPwd").Text = "123456";
-            Click(Get<Label>(view, "lblSetPayPwd"));
+            Private<TextBox>(view, "tbPayPwd").Text = "123456";
+            Click(Private<Label>(view, "lblSetPayPwd"));
             WaitFor(() => message.Text == "提示：支付密码设置成功", "pay password");
 
             var log = Service.GetMemberScoreLog(member.CardNum, new Page { CurrentPage = 1, PageSize = 10 }).Data.List;
@@ -244,24 +245,24 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
             var member = NewMember("3", 1);
             Assert.True(Service.PayOrder(member.Id, 50, 0, 50, 50));
             var view = ShowView(new UCMemberRecord(MainWindow, Service));
-            var list = Get<ListView>(view, "lvList");
+            var list = Private<ListView>(view, "lvList");
             WaitFor(() => list.Items.Count > 0, "expense log");
 
-            Get<TextBox>(view, "tbKeyWord").Text = member.CardNum;
-            Click(Get<Label>(view, "lblSearch"));
+            Private<TextBox>(view, "tbKeyWord").Text = member.CardNum;
+            Click(Private<Label>(view, "lblSearch"));
             WaitFor(() => list.Items.Count == 1 && list.Items[0].SubItems[1].Text == member.CardNum, "search");
             Assert.Equal(new[] { "50", "0", "储值支付", "50", "50", "线下消费" }, Enumerable.Range(3, 6).Select(i => list.Items[0].SubItems[i].Text).ToArray());
 
-            Click(Get<Label>(view, "lblRecharge"));
+            Click(Private<Label>(view, "lblRecharge"));
             WaitFor(() => list.Items.Count == 1 && list.Items[0].SubItems[3].Text == "100", "recharge log");
             list.Items[0].Selected = true;
-            Get<ToolStripMenuItem>(view, "TMSPrintRecord").PerformClick();
+            Private<ToolStripMenuItem>(view, "TMSPrintRecord").PerformClick();
             var receipt = Printed();
             Assert.Contains("会员充值", receipt);
             Assert.Contains("充值规则：充100送10", receipt);
             Assert.Contains("会员卡号：" + member.CardNum, receipt);
 
-            Click(Get<Label>(view, "lblScore"));
+            Click(Private<Label>(view, "lblScore"));
             WaitFor(() => list.Items.Count == 2, "score log");
         }
 

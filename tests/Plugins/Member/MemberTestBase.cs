@@ -130,16 +130,6 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
             return thread;
         }
 
-        protected static T Get<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        protected static void Click(Control control)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
-        }
-
         protected static void MouseClick(Control control, MouseButtons button = MouseButtons.Left)
         {
             typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new MouseEventArgs(button, 1, 1, 1, 0) });

@@ -85,7 +85,7 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder.Tests
         {
             var list = SyncedListForm();
             var rows = Private<ListView>(list, "lvOrderList");
-            Click(Private<Dictionary<OnlineOrderTypeEnum, UCMenuControl>>(list, "_menus")[OnlineOrderTypeEnum.Retail]);
+            Click(Menus(list)[OnlineOrderTypeEnum.Retail]);
             WaitFor(() => rows.Items.Count == 2 && rows.Items.Cast<ListViewItem>().All(r => r.Text.StartsWith("RT")));
             Assert.Null(Tip(list, OnlineOrderTypeEnum.Retail));
 
@@ -170,7 +170,7 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder.Tests
         public void Settings_SavedToOnlineOrderPrintConfigXml()
         {
             var list = Show(new OnlineOrderPlugIn { AppContext = this }.CreatePlugInForm());
-            WaitFor(() => Private<Dictionary<OnlineOrderTypeEnum, UCMenuControl>>(list, "_menus").Count == 8);
+            WaitFor(() => Menus(list).Count == 8);
             var settings = Show(new SettingFrm(this, new FrmDataObject { Frm = list }, _service));
             Private<CheckBox>(settings, "chbOrderBook").Checked = false;
             Private<CheckBox>(settings, "chbAutoPrintNewOrder").Checked = true;
@@ -182,7 +182,7 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder.Tests
             Assert.True(saved.AutoPrintNewOrderStartTime > 0);
             Assert.Contains("\"book\":0", saved.OrderTypeJson);
             // the list form rebuilds its menus on SettingFrm's post (200)
-            WaitFor(() => !Private<Dictionary<OnlineOrderTypeEnum, UCMenuControl>>(list, "_menus").ContainsKey(OnlineOrderTypeEnum.Book));
+            WaitFor(() => !Menus(list).ContainsKey(OnlineOrderTypeEnum.Book));
         }
 
         [Fact]
@@ -223,7 +223,7 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder.Tests
         private Form SyncedListForm()
         {
             var list = Show(new OnlineOrderPlugIn { AppContext = this }.CreatePlugInForm());
-            WaitFor(() => Private<Dictionary<OnlineOrderTypeEnum, UCMenuControl>>(list, "_menus").Count == 8);
+            WaitFor(() => Menus(list).Count == 8);
             Click(Private<Label>(list, "lblMonitor"));
             WaitFor(() => Tip(list, OnlineOrderTypeEnum.Shop) == "2" && Private<int>(list, "_isMonitorRunning") == 0);
             return list;
@@ -245,7 +245,7 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder.Tests
         private static T OpenDetail<T>(Form list, OnlineOrderTypeEnum type, string orderId = null) where T : Form
         {
             var rows = Private<ListView>(list, "lvOrderList");
-            Click(Private<Dictionary<OnlineOrderTypeEnum, UCMenuControl>>(list, "_menus")[type]);
+            Click(Menus(list)[type]);
             WaitFor(() => rows.Items.Count > 0 && rows.Items.Cast<ListViewItem>().All(r => r.Text.StartsWith(type == OnlineOrderTypeEnum.Shop ? "SP" : "GP")));
             rows.Items.Cast<ListViewItem>().First(r => orderId == null || r.Text == orderId).Selected = true;
             typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(rows, new object[] { EventArgs.Empty });
@@ -254,9 +254,14 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder.Tests
             return detail;
         }
 
+        private static Dictionary<OnlineOrderTypeEnum, UCMenuControl> Menus(Form list)
+        {
+            return Private<Dictionary<OnlineOrderTypeEnum, UCMenuControl>>(list, "_menus");
+        }
+
         private static string Tip(Form list, OnlineOrderTypeEnum type)
         {
-            var tip = Private<Label>(Private<Dictionary<OnlineOrderTypeEnum, UCMenuControl>>(list, "_menus")[type], "lblTip");
+            var tip = Private<Label>(Menus(list)[type], "lblTip");
             return tip.Visible ? tip.Text : null;
         }
 
