@@ -83,6 +83,17 @@ namespace MelreRo.FenneVex.Tests.Support
             typeof(System.Windows.Forms.Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
         }
 
+        /// <summary>
+        /// A test-only call of the stand-in (/test/&lt;area&gt;/&lt;action&gt;), its reply {status, info, data}.
+        /// </summary>
+        public static Newtonsoft.Json.Linq.JObject ServerTest(string area, string action, string query = "")
+        {
+            using (var client = new System.Net.WebClient { Encoding = System.Text.Encoding.UTF8 })
+            {
+                return Newtonsoft.Json.Linq.JObject.Parse(client.DownloadString(string.Format("{0}/test/{1}/{2}?{3}", ServerUrl, area, action, query)));
+            }
+        }
+
         private static void StartServer()
         {
             var info = new ProcessStartInfo("python3", string.Format("\"{0}\" --port 0 --exit-with-stdin", Path.Combine(RepoRoot, "stubs", "BackOfficeServer", "server.py")))

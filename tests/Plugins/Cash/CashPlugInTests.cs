@@ -75,6 +75,9 @@ namespace MelreRo.FenneVex.Plugin.Cash.Tests
             {
                 form.Dispose();
             }
+            // Undisposed fonts and images are finalized now, not while the test domain unloads after GDI+ has shut down
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
 
         [Fact]
@@ -369,21 +372,17 @@ namespace MelreRo.FenneVex.Plugin.Cash.Tests
 
         private static void Server(string action, string query = "")
         {
-            using (var client = new WebClient { Encoding = Encoding.UTF8 })
-            {
-                var reply = client.DownloadString(string.Format("{0}/test/order/{1}?{2}", TestEnvironment.ServerUrl, action, query));
-                Assert.Equal(1, (int)Newtonsoft.Json.Linq.JObject.Parse(reply)["status"]);
-            }
+            Assert.Equal(1, (int)TestEnvironment.ServerTest("order", action, query)["status"]);
         }
 
         private static T Get<T>(object owner, string name)
         {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+            return TestEnvironment.Private<T>(owner, name);
         }
 
         private static void Click(Control control)
         {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+            TestEnvironment.Click(control);
         }
 
         /// <summary>

@@ -102,7 +102,7 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
             Assert.Equal(ResultCode.Success, member.Result);
             Assert.Equal(new object[] { "新会员", "13911112222", "银卡", 2, 0m }, new object[] { member.Data.Truename, member.Data.Tel, member.Data.Cardname, member.Data.Level, member.Data.Money });
             Assert.StartsWith("/uploads/member/", member.Data.Portrait);
-            Assert.Contains("\"status\": 1", ServerTest("upload", "name=" + member.Data.Portrait.Split('/').Last()));
+            Assert.Equal(1, (int)ServerTest("member", "upload", "name=" + member.Data.Portrait.Split('/').Last())["status"]);
             // the same card number is refused now
             Assert.Equal("会员卡号已存在", Service.Register(number, "2", "重复").Message);
         }

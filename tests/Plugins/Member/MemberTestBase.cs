@@ -90,14 +90,6 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
             return File.Exists(_lptFile) ? Encoding.GetEncoding("GB2312").GetString(File.ReadAllBytes(_lptFile)) : string.Empty;
         }
 
-        protected static string ServerTest(string action, string query)
-        {
-            using (var client = new WebClient { Encoding = Encoding.UTF8 })
-            {
-                return client.DownloadString(string.Format("{0}/test/member/{1}?{2}", TestEnvironment.ServerUrl, action, query));
-            }
-        }
-
         /// <summary>
         /// An open form (dialogs open on other threads, so the list may change while it is read)
         /// </summary>

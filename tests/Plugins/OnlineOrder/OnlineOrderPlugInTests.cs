@@ -267,11 +267,7 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder.Tests
 
         private static string Server(string action, string query = "")
         {
-            using (var client = new WebClient { Encoding = Encoding.UTF8 })
-            {
-                var reply = client.DownloadString(string.Format("{0}/test/onlineorder/{1}?{2}", TestEnvironment.ServerUrl, action, query));
-                return (string)Newtonsoft.Json.Linq.JObject.Parse(reply)["data"];
-            }
+            return (string)TestEnvironment.ServerTest("onlineorder", action, query)["data"];
         }
 
         #endregion
