@@ -35,7 +35,7 @@ namespace MelreRo.FenneVex.Tests
         [Fact]
         public void ScannerList_Today_HasOnlyTodaysScans()
         {
-            _service.Scanner("88000002");
+            _service.Scanner("88000002", sign: 0);
 
             var result = _service.ScannerList(today: 1);
 

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -263,14 +264,14 @@ namespace MelreRo.FenneVex.Application
         #region 打印
 
         /// <summary>
-        /// 打印订单小票：imageDic 的 "logo" 印在抬头，"qrcode"（付款扫码单）印在金额下
+        /// 打印订单小票：imageDic 的 "logo" 印在抬头（打印设置勾选了打印LOGO时），"qrcode"（付款扫码单）印在金额下
         /// </summary>
         public ResultModel<string> PrintVoucher(OrderItem orderItem, PrintTypeEnum printType, Dictionary<string, Image> imageDic)
         {
             var lines = new List<ContentProperty>();
             Image logo;
-            if (imageDic != null && imageDic.TryGetValue("logo", out logo) && logo != null)
-                lines.Add(new ContentProperty { ContentType = ContentTypeEnum.Image, Image = logo, ImageSize = logo.Size });
+            if (GlobalCacheService.Instance.PrintConfig.IsLogo && imageDic != null && imageDic.TryGetValue("logo", out logo) && logo != null)
+                lines.Add(Picture(logo));
             lines.Add(Text(GetVoucherTitle(printType), 12F));
             lines.Add(Text("商户：" + orderItem.NickName));
             lines.Add(Text("门店：" + orderItem.ShopName));
@@ -281,7 +282,7 @@ namespace MelreRo.FenneVex.Application
             {
                 Image qrCode;
                 if (imageDic != null && imageDic.TryGetValue("qrcode", out qrCode) && qrCode != null)
-                    lines.Add(new ContentProperty { ContentType = ContentTypeEnum.Image, Image = qrCode, ImageSize = qrCode.Size });
+                    lines.Add(Picture(qrCode));
                 lines.Add(Text("请扫描二维码付款"));
             }
             else
@@ -331,13 +332,30 @@ namespace MelreRo.FenneVex.Application
             return Print(lines);
         }
 
+        /// <summary>
+        /// 按打印设置印出：自定义抬头（"抬头-收银"）在最前，尾页公告（文字与图片）与空行在最后
+        /// </summary>
         private static ResultModel<string> Print(List<ContentProperty> lines)
         {
             var printConfig = GlobalCacheService.Instance.PrintConfig;
             if (printConfig.PrintName == "关闭打印功能" || string.IsNullOrEmpty(printConfig.PrintName))
                 return new ResultModel<string> { Result = ResultCode.Error, Message = "打印功能被关闭,请开启动打印功能" };
+            if (printConfig.IsPrintHeader)
+                lines.Insert(0, Text(printConfig.PrintHeaderContent.Trim() + "-" + "收银", 12F));
             lines.Add(new ContentProperty { ContentType = ContentTypeEnum.Split, Content = "-", Font = new Font("Arial", 8F) });
             lines.Add(Text("打印时间：" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)));
+            if (printConfig.IsFootAd)
+            {
+                lines.Add(Text(printConfig.AdContent));
+                if (!string.IsNullOrEmpty(printConfig.AdImage) && File.Exists(printConfig.AdImage))
+                    lines.Add(Picture(Image.FromStream(new MemoryStream(File.ReadAllBytes(printConfig.AdImage)))));
+            }
+            int nullLines;
+            if (printConfig.IsPrintNullLine && int.TryParse(printConfig.PrintNullNum, out nullLines))
+            {
+                for (var i = 0; i < nullLines; i++)
+                    lines.Add(Text("."));
+            }
             try
             {
                 new PrintUtil(252).Print(printConfig.PrintName, lines.ToArray());
@@ -348,6 +366,11 @@ namespace MelreRo.FenneVex.Application
                 LogUtil.BehaviorLog("打印失败,请检查您的打印机", ex);
                 return new ResultModel<string> { Result = ResultCode.Error, Message = "打印失败,请检查您的打印机" };
             }
+        }
+
+        private static ContentProperty Picture(Image image)
+        {
+            return new ContentProperty { ContentType = ContentTypeEnum.Image, Image = image, ImageSize = image.Size };
         }
 
         private static ContentProperty Text(string content, float size = 8F)
@@ -499,11 +522,11 @@ namespace MelreRo.FenneVex.Application
         }
 
         /// <summary>
-        /// 门店没有另设结算时间，按0点结算
+        /// 门店设置的结算时间（/api/shop/info 返回的门店信息）
         /// </summary>
         public int GetSettlementTime()
         {
-            return 0;
+            return GlobalCacheService.Instance.ShopConfig.SettlementTime;
         }
 
         public bool AddSettlement(SettlementItem settlementItem = null)

@@ -23,9 +23,9 @@ Protocol:
   plug-in is answered with a generated 32x32 plain PNG; anything else missing is 404.
   /test/<area>/<action> (POST form or GET query) reaches an area's test-only calls.
 
-Areas (areas/<area>.py, loaded by file name): each module has ROUTES = {"action": handler},
-optionally KEYED = {"action", ...} (calls that need the sign check) and TEST_ROUTES (the
-/test/ calls). handler(state, params) returns (status, info, data); params is a dict of the
+Areas (areas/<area>.py, loaded by file name as module areas.<area>): each module has ROUTES =
+{"action": handler}, optionally KEYED = {"action", ...} (calls that need the sign check),
+TEST_ROUTES (the /test/ calls) and load(state), called once at start to add its seed data. handler(state, params) returns (status, info, data); params is a dict of the
 form fields (first value of each); state is the shared dict (seed data plus runtime lists).
 Handlers run one at a time under a lock.
   shop    info (keyed)                      ShopConfig of the calling shop
@@ -64,6 +64,7 @@ def load_areas():
             continue
         spec = importlib.util.spec_from_file_location("areas." + name, path)
         module = importlib.util.module_from_spec(spec)
+        sys.modules[spec.name] = module
         spec.loader.exec_module(module)
         areas[name] = module
     return areas
@@ -191,6 +192,8 @@ def main():
     state["base_url"] = "http://127.0.0.1:%d" % port
     server.state = state
     server.areas = load_areas()
+    for module in server.areas.values():
+        getattr(module, "load", lambda state: None)(state)
     server.lock = threading.Lock()
     server.plugins_dir = args.plugins_dir
     print("BackOfficeServer listening on http://127.0.0.1:%d" % port, flush=True)

@@ -62,7 +62,12 @@ namespace MelreRo.FenneVex.Common.QrCodeHelper
         {
           Directory.CreateDirectory(directory);
         }
-        qrImage.Save(savePath, ImageFormat.Jpeg);
+        // Through a managed stream: savePath may hold backslashes, which only managed file IO maps
+        // under Mono (MONO_IOMAP); libgdiplus would write a file of that literal name.
+        using (var file = File.Create(savePath))
+        {
+          qrImage.Save(file, ImageFormat.Jpeg);
+        }
         return qrImage;
       }
       catch (Exception ex)

@@ -85,7 +85,11 @@ namespace MelreRo.FenneVex.Plugin.Cash.Controls
         }
         private void UCWaterDetail_Load(object sender, EventArgs e)
         {
-            InitData();
+            // Mono raises Load while the handle is still being created, before the control records
+            // its UI thread; a task whose Invoke came then would run on its own thread and make the
+            // footer buttons' windows there (no message loop: no paint, no clicks). Started from the
+            // message loop, the tasks always reach the UI thread.
+            BeginInvoke(new Action(InitData));
         }
         private void InitData()
         {

@@ -14,5 +14,10 @@ namespace MelreRo.FenneVex.Domain.Config
         /// 商户名称
         /// </summary>
         public string NickName { get; set; }
+
+        /// <summary>
+        /// 门店设置的结算时间：0点之后的秒数，例如8*3600为8点
+        /// </summary>
+        public int SettlementTime { get; set; }
     }
 }

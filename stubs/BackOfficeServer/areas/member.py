@@ -1,7 +1,7 @@
 """Stand-in for the back-office server's member area (/api/member/...). Every call is keyed.
 
 Seed data: areas/member.json (card types, members, coupons, coupon templates, recharge rules, score
-reasons, earlier log records), merged into the state on the first member call. Members live in the
+reasons, earlier log records), merged into the state when the server starts (load). Members live in the
 shared state["members"] (other areas look members up there too); a member's money is the whole
 balance and freemoney the gift part of it.
 
@@ -22,7 +22,8 @@ balance and freemoney the gift part of it.
   rescore / delscore   score, reason|info, notes, memberid   adds / deducts score, logs it
   paypwd        memberid, paypwd (MD5 hex)   sets the pay password
   platpasslist / alipasslist / wxpasslist    coupon templates
-  sendplatpass  memberid, modelid, remarks   gives the member a platform coupon
+  sendplatpass  memberid, modelid, remarks   gives the member a platform coupon: one record, with a vcode,
+                in the card-coupon book state["coupons"] (type platform_card) and the member's coupon list
   sendalipass   tpl_id, open_id   /   sendwxpass   card_id, wecha_id
                 issues the pass to the member with that id (entry in state alipasses / wxpasses)
   expenselog / rechargelog / scorelog   page, pagesize, keyword   {count, list}, newest first; keyword
@@ -40,10 +41,8 @@ HERE = os.path.dirname(os.path.abspath(__file__))
 NOT_FOUND = "会员不存在"
 
 
-def _book(state):
-    """Merges member.json into the state once; returns the state."""
-    if state.get("member_ready"):
-        return state
+def load(state):
+    """Merges member.json into the state (once, when the server starts)."""
     with open(os.path.join(HERE, "member.json"), encoding="utf-8") as f:
         seed = json.load(f)
     members = state.setdefault("members", [])
@@ -57,8 +56,6 @@ def _book(state):
                  "expenses", "recharges", "scores"):
         state["member_" + name] = [dict(x) for x in seed[name]]
     state["member_uploads"] = {}
-    state["member_ready"] = True
-    return state
 
 
 def _money(value):
@@ -114,16 +111,14 @@ def _balances(member):
 
 def _listing(name):
     """A call that returns the seed list state["member_" + name] as it is."""
-    return lambda state, params: (1, "成功", _book(state)["member_" + name])
+    return lambda state, params: (1, "成功", state["member_" + name])
 
 
 def cardlist(state, params):
-    _book(state)
     return 1, "成功", [{"id": c["id"], "cardid": c["cardid"], "cardname": c["cardname"]} for c in state["member_cards"]]
 
 
 def member_list(state, params):
-    _book(state)
     keyword = params.get("keyword", "").strip()
     card_id = params.get("cardid", "").strip()
     rows = [m for m in state["members"]
@@ -134,7 +129,6 @@ def member_list(state, params):
 
 
 def info(state, params):
-    _book(state)
     member = next((m for m in state["members"] if m["cardnum"] == params.get("cardnum", "").strip()), None)
     if member is None:
         return 0, NOT_FOUND, None
@@ -142,7 +136,6 @@ def info(state, params):
 
 
 def cardnum(state, params):
-    _book(state)
     used = {m["cardnum"] for m in state["members"]}
     number = 88000001
     while str(number) in used:
@@ -151,7 +144,6 @@ def cardnum(state, params):
 
 
 def upload(state, params):
-    _book(state)
     try:
         content = base64.b64decode(params.get("file", ""), validate=True)
     except ValueError:
@@ -165,7 +157,6 @@ def upload(state, params):
 
 
 def add(state, params):
-    _book(state)
     number = params.get("cardnum", "").strip()
     name = params.get("truename", "").strip()
     card = _card(state, params.get("cardid", "").strip())
@@ -185,7 +176,6 @@ def add(state, params):
 
 
 def recharge(state, params):
-    _book(state)
     member = _member_by_id(state, _number(params, "memberid"))
     if member is None:
         return 0, NOT_FOUND, None
@@ -204,7 +194,6 @@ def recharge(state, params):
 
 
 def memcdiscount(state, params):
-    _book(state)
     member = _member_by_id(state, _number(params, "memberid"))
     total = _number(params, "totalprice", float)
     if member is None:
@@ -228,7 +217,6 @@ def _usable_coupon(state, member, coupon_id, total):
 
 
 def calcdiscount(state, params):
-    _book(state)
     member = _member_by_id(state, _number(params, "memberid"))
     total = _number(params, "totalprice", float)
     if member is None:
@@ -244,7 +232,6 @@ def calcdiscount(state, params):
 
 
 def coupon(state, params):
-    _book(state)
     member_id = _number(params, "memberid")
     if _member_by_id(state, member_id) is None:
         return 0, NOT_FOUND, None
@@ -254,7 +241,6 @@ def coupon(state, params):
 
 
 def payorder(state, params):
-    _book(state)
     member = _member_by_id(state, _number(params, "memberid"))
     total = _number(params, "totalprice", float)
     actual = _number(params, "actualprice", float)
@@ -273,7 +259,7 @@ def payorder(state, params):
         used, error = _usable_coupon(state, member, coupon_id, total)
         if error:
             return 0, error, None
-        used["state"] = 2
+        used.update(state=2, status="已使用", verify_time=int(time.time()))
     basic = member["money"] - member["freemoney"]
     cost_money = _money(min(balance, basic))
     cost_free = _money(balance - cost_money)
@@ -291,7 +277,6 @@ def payorder(state, params):
 
 
 def rescore(state, params):
-    _book(state)
     member = _member_by_id(state, _number(params, "memberid"))
     score = _number(params, "score")
     if member is None:
@@ -305,7 +290,6 @@ def rescore(state, params):
 
 
 def delscore(state, params):
-    _book(state)
     member = _member_by_id(state, _number(params, "memberid"))
     score = _number(params, "score")
     if member is None:
@@ -321,7 +305,6 @@ def delscore(state, params):
 
 
 def paypwd(state, params):
-    _book(state)
     member = _member_by_id(state, _number(params, "memberid"))
     password = params.get("paypwd", "").lower()
     if member is None:
@@ -333,31 +316,33 @@ def paypwd(state, params):
 
 
 def sendplatpass(state, params):
-    _book(state)
     member = _member_by_id(state, _number(params, "memberid"))
     model = next((p for p in state["member_platpasses"] if p["modelid"] == _number(params, "modelid")), None)
     if member is None:
         return 0, NOT_FOUND, None
     if model is None:
         return 0, "卡券不存在", None
-    rows = state["member_coupons"]
-    rows.append({"id": _next_id(rows), "memberid": member["id"], "modelid": model["modelid"], "title": model["title"],
-                 "conditionprice": model["conditionprice"], "discountmoney": model["discountmoney"], "state": 1,
-                 "remarks": params.get("remarks", "")})
+    row = _issue_pass(state, "coupons", model, member, type="platform_card", memberid=member["id"],
+                      modelid=model["modelid"], conditionprice=model["conditionprice"],
+                      discountmoney=model["discountmoney"], remarks=params.get("remarks", ""))
+    row["id"] = _next_id(state["coupons"] + state["member_coupons"])
+    state["member_coupons"].append(row)
     return 1, "发放成功", None
 
 
 def _issue_pass(state, book, template, member, **ids):
-    """Adds an issued pass to the card-coupon book state[book] (alipasses / wxpasses)."""
+    """Adds an issued pass to the card-coupon book state[book] (alipasses / wxpasses, or coupons for a
+    platform coupon, which is the same record in the member's own coupon list); returns it."""
     rows = state.setdefault(book, [])
+    card_type = {"alipasses": "支付宝卡券", "wxpasses": "微信卡券"}.get(book, "平台卡券")
     row = dict(ids, id=_next_id(rows), title=template["title"], vcode=str(400000 + len(rows) + 1),
-               card_type="支付宝卡券" if book == "alipasses" else "微信卡券", state=1, status="未使用",
+               card_type=card_type, state=1, status="未使用",
                truename=member["truename"], cardnum=member["cardnum"], create_time=int(time.time()), verify_time=0)
     rows.append(row)
+    return row
 
 
 def sendalipass(state, params):
-    _book(state)
     template = next((p for p in state["member_alipasses"] if p["tpl_id"] == params.get("tpl_id", "")), None)
     open_id = params.get("open_id", "")
     member = next((m for m in state["members"] if open_id and m["open_id"] == open_id), None)
@@ -370,7 +355,6 @@ def sendalipass(state, params):
 
 
 def sendwxpass(state, params):
-    _book(state)
     template = next((p for p in state["member_wxpasses"] if p["card_id"] == params.get("card_id", "")), None)
     wecha_id = params.get("wecha_id", "")
     member = next((m for m in state["members"] if wecha_id and m["wecha_id"] == wecha_id), None)
@@ -383,7 +367,6 @@ def sendwxpass(state, params):
 
 
 def _log_page(state, book, params):
-    _book(state)
     keyword = params.get("keyword", "").strip()
     since = 0
     match = re.match(r"^(\d{4}-\d{1,2}-\d{1,2})(?:-(.*))?$", keyword)
@@ -410,7 +393,6 @@ def scorelog(state, params):
 
 def test_upload(state, params):
     """Size in bytes of a stored picture (name as in the portrait address)."""
-    _book(state)
     content = state["member_uploads"].get(params.get("name", ""))
     if content is None:
         return 0, "不存在", None

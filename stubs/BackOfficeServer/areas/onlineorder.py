@@ -14,7 +14,8 @@ OnlineOrderProduct members. Times are Unix seconds; "time" is when the order was
                         at/after addtime and after the order orderid, "groupon_list": [{"orderid",
                         "addtime"}] every groupon order placed at/after addtime}
   printsuccess          the same for paid orders, by the time they were paid
-  shoptype              {"shoptype": {type: 1, ...}} the order types the shop has
+  shoptype              {"shoptype": {type: 1 or 0, ...}} 1 for the order types the calling shop has
+                        opened (the seeded shop's "ordertypes")
   pollcall / closecall  open customer calls {"count", "list": [{"orderid", "order_type", "tableno",
                         "time"}]} / orderid -> closes that call
   verifycode            code -> checks a groupon voucher once; a second check is refused
@@ -189,7 +190,8 @@ def printsuccess(state, params):
 
 
 def shoptype(state, params):
-    return 1, "成功", {"shoptype": {kind: 1 for kind in TYPES}}
+    opened = state["shops"][params["key"]]["ordertypes"]
+    return 1, "成功", {"shoptype": {kind: int(kind in opened) for kind in TYPES}}
 
 
 def pollcall(state, params):

@@ -1,14 +1,16 @@
 """Stand-in for the back-office server's member-scan area (/api/scanner/...), all calls keyed.
 
 Members come from the seed's state["members"] (shared by all shops; JSON names are the lower-case
-MemberInfo members); every scan that finds a member is appended to state["scans"] as
+MemberInfo members); a 登记 scan that finds a member is appended to state["scans"] as
 {"member_id", "time"} (Unix seconds; the seed holds older scans).
-  scan   cardnum, or tel when cardnum is blank; type (the scan kind 0-4) -> the member record
-         whatever the kind; blank both, or no such member, is refused
+  scan   cardnum, or tel when cardnum is blank; type (1 验证: only looks the member up, 0 登记: also
+         records the scan) -> the member as member/info gives it; blank both, or no such member, is refused
   list   truename, cardnum, tel (blank = any, else part of the value), page, pagesize (absent = all),
          today (1 = scans since local midnight) -> [member], each scanned member once, latest scan first
 """
 import time
+
+from areas.member import _public
 
 KEYED = {"scan", "list"}
 
@@ -24,8 +26,9 @@ def scan(state, params):
         member = next((m for m in state["members"] if m["tel"] == tel), None)
     if member is None:
         return 0, "会员不存在", None
-    state["scans"].append({"member_id": member["id"], "time": int(time.time())})
-    return 1, "成功", member
+    if params.get("type") == "0":
+        state["scans"].append({"member_id": member["id"], "time": int(time.time())})
+    return 1, "成功", _public(member)
 
 
 def scan_list(state, params):
@@ -45,7 +48,7 @@ def scan_list(state, params):
     if "page" in params and size > 0:
         page = max(int(params["page"] or 1), 1)
         found = found[(page - 1) * size:page * size]
-    return 1, "成功", found
+    return 1, "成功", [_public(m) for m in found]
 
 
 ROUTES = {"scan": scan, "list": scan_list}

@@ -11,8 +11,10 @@ using System.Windows.Forms;
 using MelreRo.FenneVex.App;
 using MelreRo.FenneVex.App.UControl;
 using MelreRo.FenneVex.Application;
+using MelreRo.FenneVex.Common;
 using MelreRo.FenneVex.Domain.Config;
 using MelreRo.FenneVex.Domain.Enum;
+using MelreRo.FenneVex.Domain.Model;
 using MelreRo.FenneVex.Infrastructure.Repository;
 using MelreRo.FenneVex.Module.MobilePay;
 using MelreRo.FenneVex.Plugin.Cash.Controls;
@@ -85,6 +87,7 @@ namespace MelreRo.FenneVex.Plugin.Cash.Tests
         {
             var orderId = Pay("12.5");
             Assert.Equal("alipay", PayChannel.GetResult().Payment);
+            Assert.True(File.Exists(Path.Combine(TestEnvironment.ProgramFolder, "QrCode", orderId + ".jpg")));
             Server("markpaid", "orderid=" + orderId);
 
             WaitFor(() => QrText.StartsWith("付款成功") || QrText.StartsWith("打印完成"));
@@ -171,7 +174,7 @@ namespace MelreRo.FenneVex.Plugin.Cash.Tests
             var detail = OpenDetail(order.OrderId);
             WaitFor(() => Get<Label>(detail, "lblOperation").Visible && Get<Label>(detail, "lblOperation").Text == "撤销(关闭)订单");
 
-            Click(Get<Label>(detail, "lblOperation"));
+            PostClick(Get<Label>(detail, "lblOperation"));
             Form cancel = null;
             WaitFor(() => (cancel = OpenForm(f => f is CancelFrm)) != null);
             cancel.Invoke(new Action(() => Get<Button>(cancel, "btnOk").PerformClick()));
@@ -220,6 +223,50 @@ namespace MelreRo.FenneVex.Plugin.Cash.Tests
             {
                 Assert.Contains(line, printed);
             }
+        }
+
+        [Fact]
+        public void Receipts_FollowThePrintSettings()
+        {
+            var printConfig = GlobalCacheService.Instance.PrintConfig;
+            var order = new OrderItem { OrderId = "A1", NickName = "演示", ShopName = "演示店", Payment = "alipay", PayMoney = 22.5f, Pri_Paymoney = 22.5f };
+            var images = new Dictionary<string, System.Drawing.Image> { { "logo", new System.Drawing.Bitmap(8, 8) } };
+            printConfig.IsPrintHeader = printConfig.IsFootAd = printConfig.IsPrintNullLine = true;
+            printConfig.IsLogo = false;
+            printConfig.PrintHeaderContent = "HEADER-X ";
+            printConfig.AdContent = "欢迎再次光临";
+            printConfig.PrintNullNum = "3";
+            _service.PrintVoucher(order, PrintTypeEnum.Service, images);
+            var on = PrintedLines();
+            var onBytes = File.ReadAllBytes(_lptFile).Length;
+
+            printConfig.IsPrintHeader = printConfig.IsFootAd = printConfig.IsPrintNullLine = false;
+            printConfig.IsLogo = true;
+            _service.PrintVoucher(order, PrintTypeEnum.Service, images);
+            var off = PrintedLines().Skip(on.Count).ToList();
+
+            Assert.Equal(new[] { "HEADER-X-收银", "商户联" }, on.Take(2));
+            Assert.Equal(new[] { "欢迎再次光临", ".", ".", "." }, on.Skip(on.Count - 4));
+            Assert.Equal("商户联", off[0]);
+            Assert.StartsWith("打印时间：", off.Last());
+            // ESC * 33: a picture, here the logo
+            var pictures = Encoding.ASCII.GetString(File.ReadAllBytes(_lptFile)).Split(new[] { "\u001b*!" }, StringSplitOptions.None);
+            Assert.True(pictures[0].Length >= onBytes && pictures.Length > 1);
+        }
+
+        [Fact]
+        public void Settlement_First_StartsAtTheShopsSettlementTime()
+        {
+            GlobalCacheService.Instance.ProgramConfig.Key = "shopkey-002";
+            GlobalCacheService.Instance.ProgramConfig.SecretKey = "shopsecret-002";
+            using (var welcome = new WelcomFrm())
+            {
+                typeof(WelcomFrm).GetMethod("ValidateKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(welcome, null);
+            }
+
+            Click(Get<Label>(_form, "lblNavSettle"));
+            Click(Get<Button>(_form, "btnSettle"));
+            Assert.Equal(UnixTimeUtil.GetUnixTime(DateTime.Today.AddHours(8)), _service.GetSettlementItemList().Single().StartTime);
         }
 
         [Fact]
@@ -337,7 +384,7 @@ namespace MelreRo.FenneVex.Plugin.Cash.Tests
         /// </summary>
         private void Refund(UCWaterDetail detail, string password)
         {
-            Click(Get<Label>(detail, "lblOperation"));
+            PostClick(Get<Label>(detail, "lblOperation"));
             Form refund = null;
             WaitFor(() => (refund = OpenForm(f => f is RefundFrm)) != null);
             refund.Invoke(new Action(() =>
@@ -365,7 +412,15 @@ namespace MelreRo.FenneVex.Plugin.Cash.Tests
             }
         }
 
-        private string Printed()
+        /// <summary>
+        /// The printed text lines (ESC 3 n, the line spacing, then the text; a picture's bands hold ESC *)
+        /// </summary>
+        private List<string> PrintedLines()
+        {
+            return Printed().Split('\n').Where(line => line.StartsWith("\u001b3") && !line.Contains("\u001b*")).Select(line => line.Substring(3)).ToList();
+        }
+
+                private string Printed()
         {
             return File.Exists(_lptFile) ? Encoding.GetEncoding("GB2312").GetString(File.ReadAllBytes(_lptFile)) : string.Empty;
         }
@@ -383,6 +438,16 @@ namespace MelreRo.FenneVex.Plugin.Cash.Tests
         private static void Click(Control control)
         {
             TestEnvironment.Click(control);
+        }
+
+        /// <summary>
+        /// A click as the mouse makes it: button down and up posted to the control's window, so it
+        /// happens only if the window was made on a thread that pumps messages (this test's)
+        /// </summary>
+        private static void PostClick(Control control)
+        {
+            Win32Utils.PostMessage(control.Handle, 0x201, 1, 0x000A000A);
+            Win32Utils.PostMessage(control.Handle, 0x202, 0, 0x000A000A);
         }
 
         /// <summary>
