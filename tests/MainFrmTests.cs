@@ -1,8 +1,11 @@
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using MelreRo.FenneVex.App;
+using MelreRo.FenneVex.Application;
 using MelreRo.FenneVex.App.UControl;
 using MelreRo.FenneVex.Common;
+using MelreRo.FenneVex.Domain.Config;
 using MelreRo.FenneVex.Resources;
 using MelreRo.FenneVex.Tests.Support;
 using Xunit;
@@ -49,6 +52,26 @@ namespace MelreRo.FenneVex.Tests
                 Win32Utils.SendMessage(main.Handle, 1133, 1, 1);
                 Assert.False(Mask() != null && Mask().Visible);
             }
+        }
+
+        [Fact]
+        public void MiniFrm_RightClick_StoresItsRectangleAsTheCaptureArea()
+        {
+            using (var main = new MainFrm())
+            {
+                main.Show();
+                Win32Utils.SendMessage(main.Handle, 1129, 1, 0);
+                var mini = System.Windows.Forms.Application.OpenForms.OfType<MiniFrm>().Single();
+                mini.Location = new System.Drawing.Point(300, 200);
+                var label = TestEnvironment.Private<Label>(mini, "lblShowMain");
+                // a real right click: button down and up through the window's message queue
+                Win32Utils.PostMessage(label.Handle, 0x204, 2, 0x00050005);
+                Win32Utils.PostMessage(label.Handle, 0x205, 0, 0x00050005);
+                TestEnvironment.WaitFor(() => GlobalCacheService.Instance.ProgramConfig.XYWH == "300,200,100,40");
+            }
+
+            var saved = XmlHelper.XmlDeserializeFromFile<ProgramConfig>(Path.Combine(TestEnvironment.ProgramFolder, "Config", "ProgramConfig.xml"));
+            Assert.Equal("300,200,100,40", saved.XYWH);
         }
     }
 }

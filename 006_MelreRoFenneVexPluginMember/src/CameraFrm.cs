@@ -137,6 +137,7 @@ namespace MelreRo.FenneVex.Plugin.Member
             lblCancel.MouseUp += Utils.BtnMouseUp;
 
             cameraControl.MouseDoubleClick += CameraControl_MouseDoubleClick;
+            btnUnZoom.Click += (sender, args) => UnzoomCamera();
             cameraControl.MouseUp += CameraControl_MouseUp;
             cameraControl.MouseDown += CameraControl_MouseDown;
             cameraControl.MouseMove += CameraControl_MouseMove;
