@@ -64,9 +64,7 @@ namespace MelreRo.FenneVex.Tests
                 var mini = System.Windows.Forms.Application.OpenForms.OfType<MiniFrm>().Single();
                 mini.Location = new System.Drawing.Point(300, 200);
                 var label = TestEnvironment.Private<Label>(mini, "lblShowMain");
-                // a real right click: button down and up through the window's message queue
-                Win32Utils.PostMessage(label.Handle, 0x204, 2, 0x00050005);
-                Win32Utils.PostMessage(label.Handle, 0x205, 0, 0x00050005);
+                TestEnvironment.PostClick(label, MouseButtons.Right);
                 TestEnvironment.WaitFor(() => GlobalCacheService.Instance.ProgramConfig.XYWH == "300,200,100,40");
             }
 

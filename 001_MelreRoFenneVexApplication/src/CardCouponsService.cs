@@ -242,7 +242,7 @@ namespace MelreRo.FenneVex.Application
 
             // Trailing filler lines go last so they feed paper past the tear bar after the
             // content.
-            this.PrintNullLine(printConfig, printSource);
+            PrintNullLine(printConfig, printSource);
 
             return printSource;
         }
@@ -252,7 +252,7 @@ namespace MelreRo.FenneVex.Application
         /// </summary>
         /// <param name="printConfig"></param>
         /// <param name="printSource"></param>
-        private void PrintNullLine(PrintConfig printConfig, IList<ContentProperty> printSource)
+        internal static void PrintNullLine(PrintConfig printConfig, IList<ContentProperty> printSource)
         {
             if (printConfig.IsPrintNullLine)
             {

@@ -350,12 +350,7 @@ namespace MelreRo.FenneVex.Application
                 if (!string.IsNullOrEmpty(printConfig.AdImage) && File.Exists(printConfig.AdImage))
                     lines.Add(Picture(Image.FromStream(new MemoryStream(File.ReadAllBytes(printConfig.AdImage)))));
             }
-            int nullLines;
-            if (printConfig.IsPrintNullLine && int.TryParse(printConfig.PrintNullNum, out nullLines))
-            {
-                for (var i = 0; i < nullLines; i++)
-                    lines.Add(Text("."));
-            }
+            CardCouponsService.PrintNullLine(printConfig, lines);
             try
             {
                 new PrintUtil(252).Print(printConfig.PrintName, lines.ToArray());

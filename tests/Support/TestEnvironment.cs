@@ -84,6 +84,18 @@ namespace MelreRo.FenneVex.Tests.Support
         }
 
         /// <summary>
+        /// A click as the mouse makes it: button down and up posted to the control's window, so it
+        /// happens only if the window was made on a thread that pumps messages (the test's).
+        /// </summary>
+        public static void PostClick(System.Windows.Forms.Control control, System.Windows.Forms.MouseButtons button = System.Windows.Forms.MouseButtons.Left)
+        {
+            // WM_LBUTTONDOWN/UP (MK_LBUTTON) or WM_RBUTTONDOWN/UP (MK_RBUTTON), at 10,10
+            var left = button == System.Windows.Forms.MouseButtons.Left;
+            MelreRo.FenneVex.Common.Win32Utils.PostMessage(control.Handle, left ? 0x201 : 0x204, left ? 1 : 2, 0x000A000A);
+            MelreRo.FenneVex.Common.Win32Utils.PostMessage(control.Handle, left ? 0x202 : 0x205, 0, 0x000A000A);
+        }
+
+        /// <summary>
         /// A test-only call of the stand-in (/test/&lt;area&gt;/&lt;action&gt;), its reply {status, info, data}.
         /// </summary>
         public static Newtonsoft.Json.Linq.JObject ServerTest(string area, string action, string query = "")

@@ -174,7 +174,7 @@ namespace MelreRo.FenneVex.Plugin.Cash.Tests
             var detail = OpenDetail(order.OrderId);
             WaitFor(() => Get<Label>(detail, "lblOperation").Visible && Get<Label>(detail, "lblOperation").Text == "撤销(关闭)订单");
 
-            PostClick(Get<Label>(detail, "lblOperation"));
+            TestEnvironment.PostClick(Get<Label>(detail, "lblOperation"));
             Form cancel = null;
             WaitFor(() => (cancel = OpenForm(f => f is CancelFrm)) != null);
             cancel.Invoke(new Action(() => Get<Button>(cancel, "btnOk").PerformClick()));
@@ -384,7 +384,7 @@ namespace MelreRo.FenneVex.Plugin.Cash.Tests
         /// </summary>
         private void Refund(UCWaterDetail detail, string password)
         {
-            PostClick(Get<Label>(detail, "lblOperation"));
+            TestEnvironment.PostClick(Get<Label>(detail, "lblOperation"));
             Form refund = null;
             WaitFor(() => (refund = OpenForm(f => f is RefundFrm)) != null);
             refund.Invoke(new Action(() =>
@@ -439,17 +439,6 @@ namespace MelreRo.FenneVex.Plugin.Cash.Tests
         {
             TestEnvironment.Click(control);
         }
-
-        /// <summary>
-        /// A click as the mouse makes it: button down and up posted to the control's window, so it
-        /// happens only if the window was made on a thread that pumps messages (this test's)
-        /// </summary>
-        private static void PostClick(Control control)
-        {
-            Win32Utils.PostMessage(control.Handle, 0x201, 1, 0x000A000A);
-            Win32Utils.PostMessage(control.Handle, 0x202, 0, 0x000A000A);
-        }
-
         /// <summary>
         /// Waits up to 30 s, pumping the test thread's messages (the forms live on it)
         /// </summary>
