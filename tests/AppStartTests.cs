@@ -75,9 +75,7 @@ namespace MelreRo.FenneVex.Tests
         [Fact]
         public void SettingFrm_PrintTest_WritesEscPosToTheLptFile()
         {
-            var folder = Path.Combine(TestEnvironment.ProgramFolder, "lpt-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            Environment.SetEnvironmentVariable("FENNEVEX_LPT_DIR", folder);
+            var lptFile = TestEnvironment.NewLptFile();
             new UserService(new Infrastructure.Repository.UserRepository(new Infrastructure.Repository.CommonResultRepository())).StaffLogin("admin", "123456");
             GlobalCacheService.Instance.PrintConfig.PrintName = "LPT1";
 
@@ -90,7 +88,7 @@ namespace MelreRo.FenneVex.Tests
                 Assert.Equal("提示:测试成功,可以正常使用", TestEnvironment.Private<Label>(form, "lblPrintTestTip").Text);
             }
 
-            var bytes = File.ReadAllBytes(Path.Combine(folder, "LPT1.prn"));
+            var bytes = File.ReadAllBytes(lptFile);
             Assert.Equal(new byte[] { 0x1B, 0x33 }, new[] { bytes[0], bytes[1] });
             Assert.Contains("打印机连接测试", Encoding.GetEncoding("GB2312").GetString(bytes));
         }

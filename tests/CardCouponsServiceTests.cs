@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text;
 using MelreRo.FenneVex.Application;
 using MelreRo.FenneVex.Domain.Enum;
 using MelreRo.FenneVex.Domain.Model;
@@ -94,15 +92,13 @@ namespace MelreRo.FenneVex.Tests
         [Fact]
         public void PrintVoucher_WritesTheSlipToTheLptFile()
         {
-            var folder = Path.Combine(Path.GetTempPath(), "fennevex-lpt-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            Environment.SetEnvironmentVariable("FENNEVEX_LPT_DIR", folder);
+            var lptFile = TestEnvironment.NewLptFile();
             var coupon = new CouponInfo { Title = "满100减20优惠券", VCode = "100001", Card_Type = "优惠券", Status = "已使用", TrueName = "", CardNum = "" };
 
             var result = _service.PrintVoucher(coupon, "2025-01-01 10:00");
 
             Assert.Equal(ResultCode.Success, result.Result);
-            var text = Encoding.GetEncoding("GB2312").GetString(File.ReadAllBytes(Path.Combine(folder, "LPT1.prn")));
+            var text = TestEnvironment.Printed(lptFile);
             Assert.Contains("核销码:100001", text);
             Assert.DoesNotContain("会员卡号", text);
         }

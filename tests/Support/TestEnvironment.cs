@@ -96,6 +96,25 @@ namespace MelreRo.FenneVex.Tests.Support
         }
 
         /// <summary>
+        /// Points the receipt printer stand-in (FENNEVEX_LPT_DIR) at a new empty folder; the path of its LPT1.prn.
+        /// </summary>
+        public static string NewLptFile()
+        {
+            var folder = Path.Combine(ProgramFolder, "lpt-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Environment.SetEnvironmentVariable("FENNEVEX_LPT_DIR", folder);
+            return Path.Combine(folder, "LPT1.prn");
+        }
+
+        /// <summary>
+        /// What reached the printer file so far, as GB2312 text (empty before the first receipt).
+        /// </summary>
+        public static string Printed(string lptFile)
+        {
+            return File.Exists(lptFile) ? System.Text.Encoding.GetEncoding("GB2312").GetString(File.ReadAllBytes(lptFile)) : string.Empty;
+        }
+
+        /// <summary>
         /// A test-only call of the stand-in (/test/&lt;area&gt;/&lt;action&gt;), its reply {status, info, data}.
         /// </summary>
         public static Newtonsoft.Json.Linq.JObject ServerTest(string area, string action, string query = "")

@@ -46,10 +46,7 @@ namespace MelreRo.FenneVex.Plugin.Cash.Tests
             cache.PrintConfig.IsQrCode = cache.PrintConfig.IsShoper = true;
             cache.PrintConfig.IsCustomer = false;
             cache.ProgramConfig.TimeOut = "120";
-            var folder = Path.Combine(TestEnvironment.ProgramFolder, "lpt-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            Environment.SetEnvironmentVariable("FENNEVEX_LPT_DIR", folder);
-            _lptFile = Path.Combine(folder, "LPT1.prn");
+            _lptFile = TestEnvironment.NewLptFile();
             // the local tables as the host creates them at start (WelcomFrm.UpdateLocalDbInfo)
             typeof(WelcomFrm).GetMethod("UpdateLocalDbInfo", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(FormatterServices.GetUninitializedObject(typeof(WelcomFrm)), null);
@@ -422,7 +419,7 @@ namespace MelreRo.FenneVex.Plugin.Cash.Tests
 
                 private string Printed()
         {
-            return File.Exists(_lptFile) ? Encoding.GetEncoding("GB2312").GetString(File.ReadAllBytes(_lptFile)) : string.Empty;
+            return TestEnvironment.Printed(_lptFile);
         }
 
         private static void Server(string action, string query = "")

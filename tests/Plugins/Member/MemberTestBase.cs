@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
 using BindingFlags = System.Reflection.BindingFlags;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using MelreRo.FenneVex.Application;
@@ -42,10 +40,7 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
                 LoginName = "admin",
                 Rule_list = new[] { 8, 9, 10, 11, 15, 19, 20, 21 }.Select(k => new UserPowerInfo { Key = k, Value = 1 }).ToList()
             };
-            var folder = Path.Combine(TestEnvironment.ProgramFolder, "lpt-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            Environment.SetEnvironmentVariable("FENNEVEX_LPT_DIR", folder);
-            _lptFile = Path.Combine(folder, "LPT1.prn");
+            _lptFile = TestEnvironment.NewLptFile();
             Service = new MemberService(new MemberRepository(new CommonResultRepository()));
             MainWindow.Show();
         }
@@ -87,7 +82,7 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
 
         protected string Printed()
         {
-            return File.Exists(_lptFile) ? Encoding.GetEncoding("GB2312").GetString(File.ReadAllBytes(_lptFile)) : string.Empty;
+            return TestEnvironment.Printed(_lptFile);
         }
 
         /// <summary>

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Runtime.Serialization;
-using System.Text;
 using System.Windows.Forms;
 using MelreRo.FenneVex.App;
 using MelreRo.FenneVex.App.UControl;
@@ -147,11 +146,8 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder.Tests
         [Fact]
         public void Receipts_ReachTheLptFile_ByButtonAndByAutoPrint()
         {
-            var folder = Path.Combine(TestEnvironment.ProgramFolder, "lpt-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            Environment.SetEnvironmentVariable("FENNEVEX_LPT_DIR", folder);
-            Func<string> printed = () => File.Exists(Path.Combine(folder, "LPT1.prn"))
-                ? Encoding.GetEncoding("GB2312").GetString(File.ReadAllBytes(Path.Combine(folder, "LPT1.prn"))) : "";
+            var lptFile = TestEnvironment.NewLptFile();
+            Func<string> printed = () => TestEnvironment.Printed(lptFile);
             var list = SyncedListForm();
             var detail = OpenDetail<ShopOrderDetailFrm>(list, OnlineOrderTypeEnum.Shop);
             Click(Private<Label>(detail, "lblPrint"));
