@@ -1,5 +1,7 @@
 using MelreRo.FenneVex.Application;
+using MelreRo.FenneVex.Domain;
 using MelreRo.FenneVex.Domain.Enum;
+using MelreRo.FenneVex.Domain.Model;
 using MelreRo.FenneVex.Infrastructure.Repository;
 using MelreRo.FenneVex.Tests.Support;
 using Xunit;
@@ -28,18 +30,28 @@ namespace MelreRo.FenneVex.Tests
         }
 
         [Fact]
-        public void StaffLogin_WrongPasswordOrEmptyName_IsRefusedAndKeepsSession()
+        public void StaffLogin_WrongPasswordEmptyNameOrNoReply_IsRefusedAndKeepsSession()
         {
             var session = GlobalCacheService.Instance.Session;
 
             var wrong = _service.StaffLogin("admin", "bad");
             var empty = _service.StaffLogin("", "123456");
+            var noReply = new UserService(new NoReplyRepository()).StaffLogin("admin", "123456");
 
             Assert.Equal(ResultCode.Property, wrong.Result);
             Assert.Equal("用户名或密码错误", wrong.Message);
             Assert.Equal(ResultCode.Property, empty.Result);
             Assert.Equal("用户名，密码不能为空!", empty.Message);
+            Assert.Equal(ResultCode.Failure, noReply.Result);
             Assert.Same(session, GlobalCacheService.Instance.Session);
+        }
+
+        private class NoReplyRepository : IUserRepository
+        {
+            public ResponseModel StaffLogin(string key, string secretKey, string userName, string md5Pwd)
+            {
+                return null;
+            }
         }
     }
 }

@@ -862,7 +862,7 @@ namespace MelreRo.FenneVex.Application
                         printSource.Add(new ContentProperty()
                         {
                             ContentType = ContentTypeEnum.Text,
-                            Content = string.Format("{0}", item.Name.Substring(4, item.Name.Length - 5)),
+                            Content = string.Format("{0}", item.Name.Substring(5)),
                             Font = new Font("Arial", 8.7F, FontStyle.Regular),
                             Brush = new SolidBrush(Color.Black)
                         });
@@ -1932,9 +1932,9 @@ namespace MelreRo.FenneVex.Application
             {
                 foreach (var item in orderItem.Info)
                 {
-                    // A null item price makes the running order total null, and it prints as
-                    // empty.
-                    orderPrice = orderPrice + item.Price;
+                    // A null item price or count makes the running order total null, and it
+                    // prints as empty.
+                    orderPrice = orderPrice + item.Price * item.Count;
                     printSource.Add(new ContentProperty()
                     {
                         ContentType = ContentTypeEnum.Text,
@@ -2350,8 +2350,10 @@ namespace MelreRo.FenneVex.Application
                         AddOrderInfoAndNum(dicItem, orderType, responseFood.Data);
                     }
                 }
-                catch (Exception)
-                { }
+                catch (Exception ex)
+                {
+                    LogUtil.ErrorLog("SyncOrderDataByType error", ex);
+                }
             }
             return dicItem;
         }
@@ -2386,7 +2388,7 @@ namespace MelreRo.FenneVex.Application
         public ConcurrentDictionary<OnlineOrderTypeEnum, OnlineOrderInfo> SyncOrderData()
         {
             ConcurrentDictionary<OnlineOrderTypeEnum, OnlineOrderInfo> dicItem = new ConcurrentDictionary<OnlineOrderTypeEnum, OnlineOrderInfo>();
-            string todaySTime = DateTime.Now.ToString("2016-11-17 00:00:00");
+            string todaySTime = DateTime.Now.ToString("yyyy-MM-dd 00:00:00");
             string todayETime = DateTime.Now.ToString("yyyy-MM-dd 23:59:59");
 
             todaySTime = UnixTimeUtil.GetUnixTime(DateTime.Parse(todaySTime)).ToString();
@@ -2492,8 +2494,10 @@ namespace MelreRo.FenneVex.Application
                         AddOrderInfoAndNum(dicItem, OnlineOrderTypeEnum.Groupon, responseGroupon.Data);
                     }
                 }
-                catch (Exception)
-                { }
+                catch (Exception ex)
+                {
+                    LogUtil.ErrorLog("SyncOrderData error", ex);
+                }
             }
             return dicItem;
         }
@@ -2780,8 +2784,9 @@ namespace MelreRo.FenneVex.Application
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogUtil.ErrorLog("AddOrderInfoAndNum error", ex);
             }
         }
 

@@ -37,9 +37,15 @@ namespace MelreRo.FenneVex.Application
         /// <returns></returns>
         public ResultModel<IList<PlugInModel>> GetPlugInList()
         {
-            // Unlike the other services, a null reply is not checked, so reading Result on a null
-            // reply throws here.
             var _responseModel = _plugInRepository.GetPlugInList();
+            if (_responseModel == null)
+            {
+                return new ResultModel<IList<PlugInModel>>
+                {
+                    Result = ResultCode.Failure,
+                    Message = "无法获取插件列表,请刷新再次获取!"
+                };
+            }
             if (_responseModel.Result != RepositoryCode.Successed)
             {
                 return new ResultModel<IList<PlugInModel>>

@@ -40,8 +40,12 @@ namespace MelreRo.FenneVex.Application
             // Only the MD5 of the password is sent, signed with the main Key/SecretKey pair, not
             // the Lf pair used for member lookups.
             var _responseModel = _userRepository.StaffLogin(GlobalCacheService.Instance.ProgramConfig.Key, GlobalCacheService.Instance.ProgramConfig.SecretKey, userName, EncryptUtil.Md5(password));
+            if (_responseModel == null)
+            {
+                return new ResultModel<UserEntity> { Result = ResultCode.Failure, Message = "无法获取店员信息，请重新操作!" };
+            }
             // Only an explicit Failure stops here; any other non-success repository code falls
-            // through to the status check. A null reply is not checked.
+            // through to the status check.
             if (_responseModel.Result == RepositoryCode.Failure)
             {
                 return new ResultModel<UserEntity> { Result = ResultCode.Failure, Message = _responseModel.Info };

@@ -19,8 +19,9 @@ OnlineOrderProduct members. Times are Unix seconds; "time" is when the order was
   pollcall / closecall  open customer calls {"count", "list": [{"orderid", "order_type", "tableno",
                         "time"}]} / orderid -> closes that call
   verifycode            code -> checks a groupon voucher once; a second check is refused
-Test calls (/test/onlineorder/...): reset (back to the seed), add (type, paid=0|1 -> a new order
-placed now; data = its id), pay (orderid -> paid now), call (orderid -> a customer call).
+Test calls (/test/onlineorder/...): reset (back to the seed), add (type, paid=0|1, ago=seconds -> a
+new order placed that long before now, default now; data = its id), pay (orderid -> paid now), call
+(orderid -> a customer call).
 """
 import copy
 import time
@@ -229,7 +230,7 @@ def test_reset(state, params):
 def test_add(state, params):
     if params.get("type") not in TYPES:
         return 0, "类型无效", None
-    order = new_order(orders(state), params["type"], int(time.time()), number(params, "paid"))
+    order = new_order(orders(state), params["type"], int(time.time()) - number(params, "ago"), number(params, "paid"))
     return 1, "成功", order["orderid"]
 
 
