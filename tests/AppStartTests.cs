@@ -53,9 +53,13 @@ namespace MelreRo.FenneVex.Tests
         public void LoginFrm_Login_GivesYesAndWritesTheRememberedRecord()
         {
             var record = Path.Combine(TestEnvironment.ProgramFolder, "Config", "loginlog.txt");
+            File.Delete(record);
             using (var form = new LoginFrm())
             {
                 typeof(LoginFrm).GetField("_filePath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, record);
+                // first start: Load finds no remembered record yet
+                form.Show();
+                Assert.False(form.IsDisposed);
                 TestEnvironment.Private<TextBox>(form, "tbName").Text = "admin";
                 TestEnvironment.Private<TextBox>(form, "tbPwd").Text = "bad";
                 TestEnvironment.Click(TestEnvironment.Private<Label>(form, "lblBtnLogin"));

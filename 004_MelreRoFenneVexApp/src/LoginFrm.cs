@@ -248,7 +248,7 @@ namespace MelreRo.FenneVex.App
             // The record is "remember,auto,name,protectedPassword". Any other field count is
             // ignored, so a name containing a comma makes the whole record unusable. A value above
             // zero in the first two fields means checked.
-            var strlog = File.ReadAllText(_filePath, Encoding.UTF8);
+            var strlog = File.Exists(_filePath) ? File.ReadAllText(_filePath, Encoding.UTF8) : string.Empty;
             if (string.IsNullOrWhiteSpace(strlog))
                 return;
             if (!strlog.Contains(","))

@@ -543,6 +543,10 @@ namespace MelreRo.FenneVex.App
                     LogUtil.ErrorLog("测试打印功能异常", ex);
                     lblPrintTestTip.Text = "提示:打印机测试打印异常";
                 }
+                finally
+                {
+                    printTestContents.ForEach(item => { item.Font.Dispose(); item.Brush.Dispose(); });
+                }
 
             }
             catch (Exception)

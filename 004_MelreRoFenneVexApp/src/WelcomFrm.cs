@@ -80,7 +80,7 @@ namespace MelreRo.FenneVex.App
                         lblLoadingStatus.Text = String.Format("正在检测新版本...(2/4)");
                     });
 
-                    var filePath = Directory.GetCurrentDirectory();
+                    var filePath = System.Windows.Forms.Application.StartupPath;
                     using (var au = new UpdateInfo.AppUpdater())
                     {
                         au.KillApp("AutoUpdater.exe");
@@ -381,13 +381,14 @@ namespace MelreRo.FenneVex.App
 
                     if (frm.DialogResult == DialogResult.Yes)
                     {
-                        frm.Dispose();
                         au.KillApp("AutoUpdater.exe");
                         resultMsg = true;
                     }
+                    frm.Dispose();
                 });
             }
 
+            au.Dispose();
             return resultMsg;
         }
     }

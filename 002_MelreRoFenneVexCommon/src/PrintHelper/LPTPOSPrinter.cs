@@ -47,7 +47,7 @@ namespace MelreRo.FenneVex.Common.PrintHelper
 			// 0x40000000 is GENERIC_WRITE; share mode 0 means the port cannot be open elsewhere at
 			// the same time, so every public method opens and closes its own handle.
 			int hPrinter = CreateFile(prnPort, 0x40000000, 0, 0, OPEN_EXISTING, 0, 0);
-			var safeHandle = new Microsoft.Win32.SafeHandles.SafeFileHandle(new IntPtr(hPrinter), true);
+			var safeHandle = new Microsoft.Win32.SafeHandles.SafeFileHandle(new IntPtr(hPrinter), false);
 			// The handle is wrapped before this check, so a failed open still produces a
 			// SafeFileHandle around -1.
 			if (hPrinter == -1)

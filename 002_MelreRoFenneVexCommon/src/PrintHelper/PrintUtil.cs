@@ -45,7 +45,10 @@ namespace MelreRo.FenneVex.Common.PrintHelper
               lptPOSPrinter.PrintLine(text.ToString(), 36);
               break;
             case ContentTypeEnum.Image:
-              lptPOSPrinter.PrintPic(new Bitmap(contentProperty.Image, contentProperty.ImageSize));
+              using (var bitmap = new Bitmap(contentProperty.Image, contentProperty.ImageSize))
+              {
+                lptPOSPrinter.PrintPic(bitmap);
+              }
               break;
           }
         }
@@ -84,7 +87,10 @@ namespace MelreRo.FenneVex.Common.PrintHelper
                 y += contentProperty.Font.Height;
                 break;
               case ContentTypeEnum.Image:
-                e.Graphics.DrawImage(new Bitmap(contentProperty.Image, contentProperty.ImageSize), new Point(0, y));
+                using (var bitmap = new Bitmap(contentProperty.Image, contentProperty.ImageSize))
+                {
+                  e.Graphics.DrawImage(bitmap, new Point(0, y));
+                }
                 // Leaves a 5-unit gap below each image.
                 y += contentProperty.ImageSize.Height + 5;
                 break;

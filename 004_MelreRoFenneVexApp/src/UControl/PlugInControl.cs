@@ -100,7 +100,7 @@ namespace MelreRo.FenneVex.App.UControl
                 {
                     plUpdateContainer.Visible = false;
                     plMaskContainer.Visible = true;
-                    System.Threading.Tasks.Task.Factory.StartNew(() => { Uninstall(false); });
+                    System.Threading.Tasks.Task.Factory.StartNew(() => { Uninstall(true); });
                 }
             };
         }
@@ -166,7 +166,7 @@ namespace MelreRo.FenneVex.App.UControl
                 {
                     MessageBox.Show("卸载插件失败！");
                     plMaskContainer.Visible = false;
-                    plUninstallContainer.Visible = onlyUninstall;
+                    plUpdateContainer.Visible = onlyUninstall;
                     plUninstallContainer.Visible = !onlyUninstall;
                 }));
             }
@@ -238,10 +238,12 @@ namespace MelreRo.FenneVex.App.UControl
                     return;
                 }
                 //根据路径下载选中图片和未选中图片
-                var responseImage = HttpWebRequestHelper.GetHttpResponseImage(string.Format("{0}/{1}", GetDowloadUrl(_plugInModel.DownUrl), string.Format(_plugInModel.Tag, "normal")));
-                var responseImage2 = HttpWebRequestHelper.GetHttpResponseImage(string.Format("{0}/{1}", GetDowloadUrl(_plugInModel.DownUrl), string.Format(_plugInModel.Tag, "active")));
-                responseImage.Save(normalImagePath);
-                responseImage2.Save(activeImagePath);
+                using (var responseImage = HttpWebRequestHelper.GetHttpResponseImage(string.Format("{0}/{1}", GetDowloadUrl(_plugInModel.DownUrl), string.Format(_plugInModel.Tag, "normal"))))
+                using (var responseImage2 = HttpWebRequestHelper.GetHttpResponseImage(string.Format("{0}/{1}", GetDowloadUrl(_plugInModel.DownUrl), string.Format(_plugInModel.Tag, "active"))))
+                {
+                    responseImage.Save(normalImagePath);
+                    responseImage2.Save(activeImagePath);
+                }
 
                 if (isInstall)
                 {
