@@ -91,8 +91,8 @@ namespace MelreRo.FenneVex.App
                             var version = au.GetFileVersion(autoUpdaterPath);
                             if (!version.Equals("5.0.0"))
                             {
-                                au.DownAutoUpdateFile("http://plugin.updates.example/Download/PCAppFiles/AutoUpdater.exe", filePath + @"\AutoUpdater.exe");
-                                au.DownAutoUpdateFile("http://plugin.updates.example/Download/PCAppFiles/AutoUpdater.exe.xml", filePath + @"\AutoUpdater.exe.config");
+                                au.DownAutoUpdateFile("https://plugin.updates.example/Download/PCAppFiles/AutoUpdater.exe", filePath + @"\AutoUpdater.exe");
+                                au.DownAutoUpdateFile("https://plugin.updates.example/Download/PCAppFiles/AutoUpdater.exe.xml", filePath + @"\AutoUpdater.exe.config");
                             }
                         }
                     }
