@@ -108,9 +108,10 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder
             Task.Factory.StartNew(() => GetDetailDataInfo(OnlineOrderTypeEnum.Groupon, _orderId))
                 .ContinueWith(t =>
                 {
-                    // Reading Exception marks the task's failure as observed. The failure is not
-                    // reported anywhere else.
+                    // Reading Exception marks the task's failure as observed; the failure is shown
+                    // to the user.
                     var exception = t.Exception;
+                    InvokeAction(() => MessageBox.Show(exception.GetBaseException().Message, "提示"));
                 }, TaskContinuationOptions.OnlyOnFaulted)
                 .ContinueWith(t => t.Dispose());
         }
@@ -343,8 +344,9 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "提示");
             }
         }
 

@@ -496,6 +496,11 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder
         {
             try
             {
+                // Convert.ToInt32 throws on empty or non-numeric text: "150" gives 150, while
+                // "15a" throws. Both are read before the shared config is touched, so a bad width
+                // or height leaves it as it was and the form stays open.
+                var width = Convert.ToInt32(txtWidth.Text);
+                var height = Convert.ToInt32(txtHeight.Text);
                 var onlinecOrderPrintConfig = GlobalCacheService.Instance.OnlineOrderPrintConfig;
                 onlinecOrderPrintConfig.IsAutoCheckCode = this.cbAutoCheck.Checked;
                 onlinecOrderPrintConfig.IsPrintHeader = this.cbPrintDefined.Checked;
@@ -504,11 +509,8 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder
                 onlinecOrderPrintConfig.IsShowNum = this.cbShowNumber.Checked;
                 onlinecOrderPrintConfig.IsFootAd = this.cbPrintNotice.Checked;
                 onlinecOrderPrintConfig.Notes = this.rtbNotes.Text;
-                // Convert.ToInt32 throws on empty or non-numeric text: "150" gives 150, while
-                // "15a" throws. The catch then skips the remaining assignments, the posts,
-                // SaveConfig and closing, and the form stays open.
-                onlinecOrderPrintConfig.Width = Convert.ToInt32(txtWidth.Text);
-                onlinecOrderPrintConfig.Height = Convert.ToInt32(txtHeight.Text);
+                onlinecOrderPrintConfig.Width = width;
+                onlinecOrderPrintConfig.Height = height;
 
                 onlinecOrderPrintConfig.IsCustomer = cbCustomerHeader.Checked;
                 onlinecOrderPrintConfig.CustomerContent = txtCustomerHeader.Text;

@@ -113,8 +113,9 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder
             Task.Factory.StartNew(() => GetDetailDataInfo(_orderType, _orderId)).ContinueWith(t =>
             {
                 // Reading Exception marks the fault as observed, so the finalizer does not raise
-                // it later as an unobserved task exception.
+                // it later as an unobserved task exception; the error is shown to the user.
                 var ex = t.Exception;
+                InvokeAction(() => MessageBox.Show(ex.GetBaseException().Message, "提示"));
             }, TaskContinuationOptions.OnlyOnFaulted ).ContinueWith((t)=>t.Dispose());
         }
 
@@ -175,7 +176,8 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder
                 }
 
                 lblPayStatus.Text = Utils.GetPayStatus(model.PaId);
-                cbSendStatus.SelectedItem = ListItem.FindByValue(cbSendStatus, Utils.ConvertToType<int>(model.ShipCompany).ToString());
+                // A courier code that is not in the list selects the "请选择..." placeholder.
+                cbSendStatus.SelectedItem = ListItem.FindByValue(cbSendStatus, Utils.ConvertToType<int>(model.ShipCompany).ToString()) ?? cbSendStatus.Items[0];
                 tbDeliverNumbers.Text = model.TrackNo;
                 _isDataFinished = true;
             });
@@ -315,8 +317,9 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder
 
                 }, 500);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "提示");
             }
 
         }

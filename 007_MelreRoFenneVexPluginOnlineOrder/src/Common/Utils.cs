@@ -58,22 +58,29 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder.Common
 
         /// <summary>
         /// Call this on the UI thread, because maskLayer.Visible is set directly here. mAction runs
-        /// on a worker thread and must not touch controls. If mAction throws, the hide step is
-        /// never reached and the mask stays visible.
+        /// on a worker thread and must not touch controls. The mask is hidden even if mAction
+        /// throws, and the error is then shown in a message box.
         /// </summary>
         public static void TaskDataList(Control maskLayer, Action mAction)
         {
             maskLayer.Visible = true;
             Task.Factory.StartNew(() =>
             {
-                mAction();
-                InvokeAction(maskLayer, () =>
+                try
                 {
-            maskLayer.Visible = false;
-                });
+                    mAction();
+                }
+                finally
+                {
+                    InvokeAction(maskLayer, () =>
+                    {
+                        maskLayer.Visible = false;
+                    });
+                }
             }).ContinueWith(t =>
             {
                 var exception = t.Exception;
+                InvokeAction(maskLayer, () => MessageBox.Show(exception.GetBaseException().Message, "提示"));
             }, TaskContinuationOptions.OnlyOnFaulted).ContinueWith(t => t.Dispose());
         }
 
@@ -365,9 +372,8 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder.Common
             // data must not be null, because Trim runs before the blank check.
             if (string.IsNullOrWhiteSpace(data.Trim()))
                 return false;
-            // The pattern is not anchored, so a single digit anywhere is enough: "a1" returns
-            // true.
-            var regex = new System.Text.RegularExpressions.Regex(@"[0-9]+");
+            // The pattern is anchored, so every character must be a digit: "a1" returns false.
+            var regex = new System.Text.RegularExpressions.Regex(@"^[0-9]+$");
             var match = regex.Match(data);
             return match.Success;
         }

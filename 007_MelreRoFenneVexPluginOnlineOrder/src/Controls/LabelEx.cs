@@ -17,7 +17,7 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder.Controls
         /// </summary>
         private const int WM_PAINT = 0x00f;
 
-        private Color _borderColor = Color.Red;
+        private Color _borderColor = Color.FromArgb(23, 169, 254);
 
         private int _radius = 10;
 

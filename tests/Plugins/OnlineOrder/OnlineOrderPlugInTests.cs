@@ -122,6 +122,17 @@ namespace MelreRo.FenneVex.Plugin.OnlineOrder.Tests
 
             detail = OpenDetail<ShopOrderDetailFrm>(list, OnlineOrderTypeEnum.Shop, orderId);
             Assert.Equal("圆通", Private<ComboBox>(detail, "cbSendStatus").SelectedItem.ToString());
+
+            // a stored courier code the list lacks shows the placeholder, and the order still saves
+            Click(Private<PictureBox>(detail, "pbClose"));
+            var other = rows.Items.Cast<ListViewItem>().First(r => r.Text != orderId).Text;
+            _service.UpdateOrderStatus(OnlineOrderTypeEnum.Shop, other, 0, -1, -1, -1, "", "", 14, "ZJS0001");
+            detail = OpenDetail<ShopOrderDetailFrm>(list, OnlineOrderTypeEnum.Shop, other);
+            Assert.Equal("请选择...", Private<ComboBox>(detail, "cbSendStatus").SelectedItem?.ToString());
+            Private<RadioButton>(detail, "rbtnStatusYes").Checked = true;
+            Click(Private<Label>(detail, "lblSave"));
+            WaitFor(() => detail.IsDisposed);
+            Assert.Equal(1, _service.GetOrderDetail(OnlineOrderTypeEnum.Shop, other).Data.Sent);
         }
 
         [Fact]
