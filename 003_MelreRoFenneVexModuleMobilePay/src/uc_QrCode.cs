@@ -459,10 +459,11 @@ namespace MelreRo.FenneVex.Module.MobilePay
                 if (activeControl != null)
                 {
                     // All buttons are reset to normal or nolink before the chosen one is marked
-                    // active.
+                    // active. The selection follows that button, since a disabled channel passes
+                    // the lookup on to the next one.
                     this.InitChannelStyle();
                     activeControl.Image = ImagesContainer.GetImage(string.Format(activeControl.Tag.ToString(), "active"));
-                    this._activeSetup = activeSetup;
+                    this._activeSetup = activeControl == this.pbAlipay ? 0 : activeControl == this.pbWX ? 1 : 2;
                 }
             }
         }
@@ -913,9 +914,10 @@ namespace MelreRo.FenneVex.Module.MobilePay
 
                 if (this._masterHandle == IntPtr.Zero)
                 {
+                    var cashFormHandle = IntPtr.Zero;
+                    var outTradenoBuffer = IntPtr.Zero;
                     this.Invoke(new Action(() =>
                     {
-                        var cashFormHandle = IntPtr.Zero;
                         foreach (Form form in System.Windows.Forms.Application.OpenForms)
                         {
                             if (form is IPluginFormHolder)
@@ -938,23 +940,26 @@ namespace MelreRo.FenneVex.Module.MobilePay
                         }
                         if (cashFormHandle != IntPtr.Zero)
                         {
-                            var outTradenoBuffer = Marshal.StringToHGlobalAnsi(orderItem.OrderId);
+                            outTradenoBuffer = Marshal.StringToHGlobalAnsi(orderItem.OrderId);
                             this._cashService.NotifyCashResult(cashFormHandle, 2, outTradenoBuffer.ToInt32());
-
-                            // Printing runs inside this Invoke, so it happens on the UI thread in
-                            // this branch.
-                            orderItem.IsPrint = this.PrintDoubleVoucher(printConfig, orderItem, payType);
-                            if (orderItem.IsPrint)
-                                this._cashService.NotifyCashResult(cashFormHandle, 1, outTradenoBuffer.ToInt32());
                         }
                     }));
+                    // Printing runs on this worker, as in the other branch, so the screen stays
+                    // live and Enter can cut the wait between the slips.
+                    if (cashFormHandle != IntPtr.Zero)
+                    {
+                        orderItem.IsPrint = this.PrintDoubleVoucher(printConfig, orderItem, payType);
+                        if (orderItem.IsPrint)
+                            this._cashService.NotifyCashResult(cashFormHandle, 1, outTradenoBuffer.ToInt32());
+                    }
                 }
                 else
                 {
                     this._cashService.NotifyCashResult(this._masterHandle, 2, 0);
 
                     orderItem.IsPrint = this.PrintDoubleVoucher(printConfig, orderItem, payType);
-                    this._cashService.NotifyCashResult(this._masterHandle, 1, 0);
+                    if (orderItem.IsPrint)
+                        this._cashService.NotifyCashResult(this._masterHandle, 1, 0);
                 }
                 this._cashService.NotifyCustomerFormAction(mainHandle, 2);
                 //延时操作

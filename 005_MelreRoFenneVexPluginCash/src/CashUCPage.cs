@@ -296,10 +296,11 @@ namespace MelreRo.FenneVex.Plugin.Cash
         private void SetPageNumNext(Page page)
         {
             var pageCount = GetPageCount(page);
-            var currentPage = page.CurrentPage;
+            // The host has already moved to the next page, so this is the page that Next left.
+            var currentPage = page.CurrentPage - 1;
 
-            // When the current page is five before the last, the last five pages are shown. For
-            // example, page 5 of 10 gives 6 to 10, and the first of them is highlighted.
+            // When Next leaves the page five before the last, the last five pages are shown. For
+            // example, page 5 to 6 of 10 gives 6 to 10, and the first of them is highlighted.
             if ((pageCount - 5) == currentPage)
             {
                 lblNum1.Text = !string.IsNullOrWhiteSpace(lblNum1.Text.Trim()) ? (currentPage + 1).ToString() : string.Empty;
@@ -319,8 +320,8 @@ namespace MelreRo.FenneVex.Plugin.Cash
                 return;
             }
 
-            // In the "..." layout the first two numbers slide forward only once the current page
-            // reaches the second number. For example, 1 2 ... 9 10 on page 2 becomes 3 4 ... 9 10.
+            // In the "..." layout the first two numbers slide forward only once Next leaves the
+            // second number. For example, 1 2 ... 9 10, Next from page 2 to 3, becomes 3 4 ... 9 10.
             if (lblNum3.Text == "...")
             {
                 if (currentPage < int.Parse(lblNum2.Text))
@@ -349,8 +350,8 @@ namespace MelreRo.FenneVex.Plugin.Cash
             var label = sender as Label;
             if (label == null)
                 return;
-            // The "..." placeholder is not a page and is ignored.
-            if (label.Text == "...")
+            // The "..." placeholder and a blank number are not pages and are ignored.
+            if (label.Text == "..." || label.Text == string.Empty)
                 return;
             var page = Convert.ToInt32(label.Text);
             // Clicking the page already shown does not reload.

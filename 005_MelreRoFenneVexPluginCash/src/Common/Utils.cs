@@ -25,7 +25,7 @@ namespace MelreRo.FenneVex.Plugin.Cash.Common
             System.Threading.Tasks.Task.Factory.StartNew(() =>
             {
                 // 延迟执行
-                if (seconds != 0) System.Threading.Thread.Sleep(seconds);
+                if (seconds != 0) System.Threading.Thread.Sleep(seconds * 1000);
                 // 执行主方法
                 control.BeginInvoke(mainAction);
             }).ContinueWith(t =>

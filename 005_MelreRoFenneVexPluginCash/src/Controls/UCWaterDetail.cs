@@ -119,11 +119,14 @@ namespace MelreRo.FenneVex.Plugin.Cash.Controls
             {
                 switch (lblOperation.Text)
                 {
+                    // The service call runs as a child task, so a fault in it reaches the message too.
                     case "撤销(关闭)订单":
-                        Task.Factory.StartNew(CancelOrder);
+                        Task.Factory.StartNew(CancelOrder).ContinueWith(t =>
+                            this.Invoke(new Action(() => MessageBox.Show(this, t.Exception.GetBaseException().Message))), TaskContinuationOptions.OnlyOnFaulted);
                         break;
                     case "退款":
-                        Task.Factory.StartNew(RefundOrder);
+                        Task.Factory.StartNew(RefundOrder).ContinueWith(t =>
+                            this.Invoke(new Action(() => MessageBox.Show(this, t.Exception.GetBaseException().Message))), TaskContinuationOptions.OnlyOnFaulted);
                         break;
                     default:
                         break;
@@ -196,6 +199,12 @@ namespace MelreRo.FenneVex.Plugin.Cash.Controls
                                     // the refund button stays while the text is not "0". A null
                                     // amount, or 0f (whose ToString is "0"), hides it.
                                     lblPriMoney.Text = orderStatus.Pri_PayMoney.HasValue ? orderStatus.Pri_PayMoney.ToString() : "0";
+                                    // The print button and a further refund read the row, so it
+                                    // takes the refund too.
+                                    item.SubItems[3].Text = lblPriMoney.Text;
+                                    item.SubItems[13].Text = orderStatus.RefundMoney.ToString();
+                                    item.SubItems[14].Text = orderStatus.RefundTime.ToString();
+                                    item.SubItems[15].Text = orderStatus.Reason;
                                     InitLabel(lblPayStatus.Text);
                                 }));
                             }
@@ -208,8 +217,9 @@ namespace MelreRo.FenneVex.Plugin.Cash.Controls
                             }));
                         }
 
-                    });
+                    }, TaskCreationOptions.AttachedToParent);
                 }
+                frm.Dispose();
             }
         }
         /// <summary>
@@ -223,6 +233,7 @@ namespace MelreRo.FenneVex.Plugin.Cash.Controls
                 CancelFrm frm = new CancelFrm(_item);
                 frm.TopMost = true;
                 var res = frm.ShowDialog();
+                frm.Dispose();
                 if (res == DialogResult.OK)
                 {
                     Task.Factory.StartNew(() =>
@@ -266,7 +277,7 @@ namespace MelreRo.FenneVex.Plugin.Cash.Controls
                                 }));
                             }
                         }
-                    });
+                    }, TaskCreationOptions.AttachedToParent);
                 }
             }
         }
@@ -315,7 +326,7 @@ namespace MelreRo.FenneVex.Plugin.Cash.Controls
                     string wxLogoImageName = printConfig.PrintName.ToLower().Contains("lpt") ? "logo_wxpay_b.bmp" : "logo_wxpay.jpg";
                     return ImagesContainer.GetImage(wxLogoImageName);
                 default:
-                    return new Bitmap(0, 0);
+                    return null;
             }
         }
         private void UpdateLocalDBDataInfo(OrderItem orderItem = null)

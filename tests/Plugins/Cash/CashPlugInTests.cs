@@ -82,12 +82,18 @@ namespace MelreRo.FenneVex.Plugin.Cash.Tests
         [Fact]
         public void QrPay_MarkedPaid_ReachesSuccessAndTheWaterRow()
         {
+            GlobalCacheService.Instance.PrintConfig.IsCustomer = true;
             var orderId = Pay("12.5");
             Assert.Equal("alipay", PayChannel.GetResult().Payment);
             Assert.True(File.Exists(Path.Combine(TestEnvironment.ProgramFolder, "QrCode", orderId + ".jpg")));
             Server("markpaid", "orderid=" + orderId);
 
-            WaitFor(() => QrText.StartsWith("付款成功") || QrText.StartsWith("打印完成"));
+            // the screen stays live between the two slips, and Enter prints the customer's at once
+            WaitFor(() => QrText.StartsWith("商户联打印完成"));
+            var enter = DateTime.Now;
+            Key(Keys.Enter);
+            WaitFor(() => Printed().Contains("顾客联"));
+            Assert.True(DateTime.Now - enter < TimeSpan.FromSeconds(3));
             WaitFor(() => !PayChannel.Visible);
             Assert.Equal(string.Format("单号 {0} 付款成功,小票已打印", orderId), Get<Label>(_form, "lblPayTip").Text);
             var water = _service.GetOrderItemByOrderId(orderId);
@@ -116,7 +122,11 @@ namespace MelreRo.FenneVex.Plugin.Cash.Tests
         [Fact]
         public void QrPay_Esc_CancelsTheOrder()
         {
+            // with the first channel off, Enter pays with the next one
+            Get<uc_QrCode>(PayChannel, "qrCode").Init(Get<ICashService>(_form, "_cashService"), PayChannel.Enter,
+                new Dictionary<string, bool> { { "alipay", false }, { "wx", true }, { "bd", true } }, null);
             var orderId = PayByKeys(Keys.D8);
+            Assert.Equal("wxpay", PayChannel.GetResult().Payment);
             Key(Keys.Escape);
 
             WaitFor(() => QrText.StartsWith("取消订单付款成功"));
@@ -161,6 +171,12 @@ namespace MelreRo.FenneVex.Plugin.Cash.Tests
             var water = _service.GetOrderItemByOrderId(orderId);
             Assert.Equal(new object[] { 1, 1, 5f, "alipay", 1 }, new object[] { water.Is_Refund, water.RefundNum, water.RefundMoney, water.Payment, water.SuNum });
             WaitFor(() => Printed().Contains("退款联"));
+            // printed again from the same detail, the slip still has the refund
+            Click(Get<Label>(detail, "lblPrintOperation"));
+            var reprint = Printed().Split(new[] { "退款联" }, StringSplitOptions.None);
+            Assert.Equal(3, reprint.Length);
+            Assert.Contains("退款金额：5.00", reprint[2]);
+            Assert.Contains("实收金额：7.50", reprint[2]);
         }
 
         [Fact]
@@ -183,6 +199,39 @@ namespace MelreRo.FenneVex.Plugin.Cash.Tests
             Click(detail.lblBackBtn);
             Assert.True(detail.IsDisposed);
             Assert.Equal("已撤销", Get<ListView>(_form, "lvWater").Items[0].SubItems[6].Text);
+        }
+
+        [Fact]
+        public void WaterList_NextShowsAndLightsTheCurrentPage()
+        {
+            Click(Get<Label>(_form, "lblNavWater"));
+            var pager = Get<CashUCPage>(_form, "cashUCPage");
+            var numbers = Enumerable.Range(1, 5).Select(n => Get<Label>(pager, "lblNum" + n)).ToList();
+            // no water: the numbers are blank, and a click on one does nothing
+            Click(numbers[1]);
+            var now = UnixTimeUtil.GetUnixTime(DateTime.Now);
+            for (var i = 1; i <= 100; i++)
+                _service.AddOrderWaterItem(new OrderItem { OrderId = "W" + i, AddTime = now, Payment = "alipay", PayMoney = i });
+            Click(Get<Button>(_form, "btnSearch"));
+
+            var shown = new[] { "1 2 ... 9 10", "3 4 ... 9 10", "3 4 ... 9 10", "5 6 ... 9 10", "6 7 8 9 10", "6 7 8 9 10", "6 7 8 9 10", "6 7 8 9 10", "6 7 8 9 10" };
+            for (var page = 2; page <= 10; page++)
+            {
+                Click(Get<Label>(pager, "lblNext"));
+                Assert.Equal(shown[page - 2], string.Join(" ", numbers.Select(l => l.Text)));
+                Assert.Equal(page.ToString(), numbers.Single(l => l.BackColor == System.Drawing.Color.FromArgb(11, 148, 0)).Text);
+            }
+        }
+
+        [Fact]
+        public void WaterDetail_PrintsAnOrderOfAnotherChannel()
+        {
+            var now = UnixTimeUtil.GetUnixTime(DateTime.Now);
+            _service.AddOrderWaterItem(new OrderItem { OrderId = "J1", ShopName = "演示店", AddTime = now, PayTime = now, Payment = "jdpay", PayStatus = 2, PayMoney = 6, Pri_Paymoney = 6 });
+            var detail = OpenDetail("J1");
+            WaitFor(() => Get<Label>(detail, "lblPrintShop").Visible);
+            Click(Get<Label>(detail, "lblPrintShop"));
+            Assert.Contains("单号：J1", Printed());
         }
 
         [Fact]
