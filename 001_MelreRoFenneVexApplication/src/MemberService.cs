@@ -616,8 +616,9 @@ namespace MelreRo.FenneVex.Application
         public ResultModel<string> MemberPaypwd(int memberId, string password)
         {
             //transform
-            MD5 md5Hash = MD5.Create();
-            string hash = BitConverter.ToString(md5Hash.ComputeHash(Encoding.UTF8.GetBytes(password))).Replace("-", "").ToLower();
+            string hash;
+            using (MD5 md5Hash = MD5.Create())
+                hash = BitConverter.ToString(md5Hash.ComputeHash(Encoding.UTF8.GetBytes(password))).Replace("-", "").ToLower();
             var responseModel = _memberRepository.MemberPaypwd(GlobalCacheService.Instance.ProgramConfig.LfKey, GlobalCacheService.Instance.ProgramConfig.LfSecretKey, memberId, hash);
 
             if (responseModel == null)
