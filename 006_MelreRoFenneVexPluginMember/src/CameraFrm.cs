@@ -68,7 +68,7 @@ namespace MelreRo.FenneVex.Plugin.Member
 
         /// <summary>
         /// The grab offset is static, so all instances share it. It holds the cursor position
-        /// inside the pressed control at mouse down.
+        /// inside the form at mouse down (the header or its title label).
         /// </summary>
         private static int _formX;
         private static int _formY;
@@ -159,6 +159,7 @@ namespace MelreRo.FenneVex.Plugin.Member
             {
                 if (ResultHandler != null)
                     ResultHandler(Utils.GetImageThumb(image, new Size(200, 200)));
+                image.Dispose();
                 CloseForm();
             } else
             {
@@ -541,8 +542,8 @@ namespace MelreRo.FenneVex.Plugin.Member
         
         private void DragFormDown(object sender, MouseEventArgs e)
         {
-            _formX = e.X - 1;
-            _formY = e.Y - 1;
+            _formX = e.X + ((Control)sender).Left - 1;
+            _formY = e.Y + ((Control)sender).Top - 1;
         }
 
         private void DragFormMove(object sender, MouseEventArgs e)

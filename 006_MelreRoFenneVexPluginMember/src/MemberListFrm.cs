@@ -193,12 +193,11 @@ namespace MelreRo.FenneVex.Plugin.Member
             var userPowerInfoList = GlobalCacheService.Instance.Session.Rule_list;
             if (userPowerInfoList != null && userPowerInfoList.Count > 0)
             {
-                // The rule list comes from the session cache. When the list is null or empty, no
-                // check is made and the screen opens. Otherwise it must contain key 8, or First
-                // throws. A value of 0 for key 8 covers the whole screen with the permission panel
-                // and loads nothing.
-                var result = userPowerInfoList.First(t => t.Key == 8).Value;
-                if (result == 0)
+                // The rule list comes from the session cache. When the list is null or empty, or
+                // holds no key 8, no check is made and the screen opens. A value of 0 for key 8
+                // covers the whole screen with the permission panel and loads nothing.
+                var result = userPowerInfoList.FirstOrDefault(t => t.Key == 8);
+                if (result != null && result.Value == 0)
                 {
                     SetPersionMasker(true);
                     // Returning here means the reporting queue, the worker loop, the card-type
@@ -257,11 +256,11 @@ namespace MelreRo.FenneVex.Plugin.Member
                 .StartNew(() =>
                 {
                     var data = string.Empty;
-                    // This loop has no exit and is not tied to the form's lifetime. It sends at
+                    // The loop ends once the form is disposed and the queue is empty. It sends at
                     // most one menu code every 30 seconds, so four quick clicks take about two
                     // minutes to report. If Behavior throws, the task ends and later codes stay
                     // queued.
-                    while (true)
+                    while (!IsDisposed || _menuActQueue.Count > 0)
                     {
                         if (_menuActQueue != null
                             && _menuActQueue.Count > 0)
@@ -526,8 +525,8 @@ namespace MelreRo.FenneVex.Plugin.Member
             var userPowerInfoList = GlobalCacheService.Instance.Session.Rule_list;
             if (userPowerInfoList != null && userPowerInfoList.Count > 0)
             {
-                var result = userPowerInfoList.First(t => t.Key == 9).Value;
-                if (result == 0)
+                var result = userPowerInfoList.FirstOrDefault(t => t.Key == 9);
+                if (result != null && result.Value == 0)
                 {
                     SetPersionMasker(true);
                     return;
@@ -992,9 +991,9 @@ namespace MelreRo.FenneVex.Plugin.Member
             if (userPowerInfoList != null && userPowerInfoList.Count > 0)
             {
                 // Key 11 gates the pay form. As with keys 8 and 9, it is checked only when the
-                // rule list is non-empty and must then be present.
-                var result = userPowerInfoList.First(t => t.Key == 11).Value;
-                if (result == 0)
+                // rule list is non-empty and holds it.
+                var result = userPowerInfoList.FirstOrDefault(t => t.Key == 11);
+                if (result != null && result.Value == 0)
                 {
                     MessageBox.Show("提示：您还有未拥有该权限功能！", "提示");
                     return;

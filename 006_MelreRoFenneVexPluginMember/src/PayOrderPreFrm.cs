@@ -258,7 +258,9 @@ namespace MelreRo.FenneVex.Plugin.Member
             {
                 // The back end call runs off the UI thread. Results come back through
                 // InvokeAction. If the form was closed meanwhile, Invoke throws and the task ends
-                // in the faulted continuation.
+                // in the faulted continuation. A reply for a row or sum changed since is dropped.
+                int index = _tempLabelIndex;
+                string text = tbPayMoney.Text;
                 Task.Factory.StartNew(() =>
                 {
                     var rspModel = _memberService.MemcComputeDiscount(_memberInfo.Id, payMoney);
@@ -283,6 +285,7 @@ namespace MelreRo.FenneVex.Plugin.Member
                     decimal? actualPrice = rspModel.Data.ActualPrice;
                     InvokeAction(() =>
                     {
+                        if (_tempLabelIndex != index || tbPayMoney.Text != text) return;
                         SetCtrAmount(payMoney, actualPrice, actualPrice, "会员折扣" + rspModel.Data.Discountrate.ToString() + "折");
                     });
                 }).ContinueWith(t =>
@@ -317,6 +320,9 @@ namespace MelreRo.FenneVex.Plugin.Member
 
             if (null != _memberInfo)
             {
+                // As for the member discount, a reply for a row or sum changed since is dropped.
+                int index = _tempLabelIndex;
+                string text = tbPayMoney.Text;
                 Task.Factory.StartNew(() =>
                 {
                     // A coupon without an Id is sent as 0.
@@ -343,6 +349,7 @@ namespace MelreRo.FenneVex.Plugin.Member
                     decimal? actualPrice = rspModel.Data.ActualPrice;
                     InvokeAction(() =>
                     {
+                        if (_tempLabelIndex != index || tbPayMoney.Text != text) return;
                         // The coupon Id is passed on so the temporary order carries it to payment.
                         SetCtrAmount(payMoney, actualPrice, actualPrice, "满" + couponInfo.Conditionprice.ToString() + "元" + couponInfo.Title, couponInfo.Id);
                     });
@@ -372,12 +379,13 @@ namespace MelreRo.FenneVex.Plugin.Member
         /// <param name="e"></param>
         private void picPayMoneyKeyboard_Click(object sender, EventArgs e)
         {
-            // Amounts are cleared before the keyboard opens. After it closes, only the message is
-            // updated here. Recalculation comes from the TextChanged handler.
+            // Amounts are cleared before the keyboard opens. After it closes they are worked out
+            // again for "无", as after a change of the sum, also when the sum was left as it was.
             SetCtrAmount();
             Point point = new Point(Location.X + tbPayMoney.Location.X - 4, Location.Y + tbPayMoney.Location.Y + pnlContainer.Location.Y + 25);
             Utils.ShowKeyboardDialog(tbPayMoney, point);
-            ValidDataInput(tbPayMoney);
+            SetLabelBackColor("lblCoupons0");
+            if (ValidDataInput(tbPayMoney)) GetMemDiscAmount();
         }
 
         /// <summary>
@@ -635,6 +643,7 @@ namespace MelreRo.FenneVex.Plugin.Member
                 // Modal. OK from the payment form closes this dialog too. Any other result leaves
                 // it open for another choice.
                 DialogResult result = dialog.ShowDialog();
+                dialog.Dispose();
                 switch (result)
                 {
                     case DialogResult.OK:
@@ -653,8 +662,8 @@ namespace MelreRo.FenneVex.Plugin.Member
         /// <param name="e"></param>
         private void DragFormDown(object sender, MouseEventArgs e)
         {
-            _formX = e.X - 1;//取得鼠标坐标并减去边框的宽度
-            _formY = e.Y - 1;
+            _formX = e.X + ((Control)sender).Left - 1;//取得鼠标坐标并减去边框的宽度
+            _formY = e.Y + ((Control)sender).Top - 1;
         }
 
         /// <summary>

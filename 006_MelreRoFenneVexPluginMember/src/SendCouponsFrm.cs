@@ -244,7 +244,7 @@ namespace MelreRo.FenneVex.Plugin.Member
                 // Runs on the UI thread before the service call. It drops the old list and resets
                 // the selection to the first coupon, so a stale index never points past the new
                 // list.
-                pnlCouponsDataList.Controls.Clear();
+                pnlCouponsDataList.Controls.Cast<Control>().ToList().ForEach(c => c.Dispose());
                 _listPlatfromLabel.Clear();
                 _tempTabIndex = 0;
             });
@@ -416,12 +416,12 @@ namespace MelreRo.FenneVex.Plugin.Member
                 {
                     //微信卡劵
                     case "weixin":
-                        // A null or empty rule list allows every tab. A non-empty list must
-                        // contain key 20, or First throws. A value of 0 refuses the tab.
+                        // A null or empty rule list, or one without key 20, allows the tab. A
+                        // value of 0 refuses it.
                         if (listRule != null && listRule.Count > 0)
                         {
-                            var ryt02 = listRule.First(t => t.Key == 20).Value;
-                            if (ryt02 == 0)
+                            var ryt02 = listRule.FirstOrDefault(t => t.Key == 20);
+                            if (ryt02 != null && ryt02.Value == 0)
                             {
                                 MessageBox.Show("提示：您还有未拥有改权限功能，请联系客服！", "提示");
                                 // Returning here keeps the current tab, type and coupon list
@@ -441,8 +441,8 @@ namespace MelreRo.FenneVex.Plugin.Member
                     case "alipay":
                         if (listRule != null && listRule.Count > 0)
                         {
-                            var ryt02 = listRule.First(t => t.Key == 21).Value;
-                            if (ryt02 == 0)
+                            var ryt02 = listRule.FirstOrDefault(t => t.Key == 21);
+                            if (ryt02 != null && ryt02.Value == 0)
                             {
                                 MessageBox.Show("提示：您还有未拥有改权限功能，请联系客服！", "提示");
                                 return;
@@ -458,8 +458,8 @@ namespace MelreRo.FenneVex.Plugin.Member
                     case "platform":
                         if (listRule != null && listRule.Count > 0)
                         {
-                            var ryt05 = listRule.First(t => t.Key == 19).Value;
-                            if (ryt05 == 0)
+                            var ryt05 = listRule.FirstOrDefault(t => t.Key == 19);
+                            if (ryt05 != null && ryt05.Value == 0)
                             {
                                 MessageBox.Show("提示：您还有未拥有改权限功能，请联系客服！", "提示");
                                 return;
@@ -517,12 +517,13 @@ namespace MelreRo.FenneVex.Plugin.Member
             var listRule = GlobalCacheService.Instance.Session.Rule_list;
             if (listRule != null && listRule.Count > 0)
             {
-                // Same rule as the tabs: the send needs key 15 to be non-zero when the rule list
-                // is non-empty.
-                var ryt02 = listRule.First(t => t.Key == 15).Value;
-                if (ryt02 == 0)
+                // Same rule as the tabs: a key 15 of zero in a non-empty rule list refuses the
+                // send.
+                var ryt02 = listRule.FirstOrDefault(t => t.Key == 15);
+                if (ryt02 != null && ryt02.Value == 0)
                 {
                     MessageBox.Show("提示：您还有未拥有改权限功能，请联系客服！", "提示");
+                    SetSendStatusLock(false);
                     return;
                 }
             }
@@ -539,15 +540,16 @@ namespace MelreRo.FenneVex.Plugin.Member
                 return;
             }
 
-            // The ID is read on the UI thread before the task starts, so later clicks in the list
-            // do not change what gets sent.
+            // The ID and its coupon type are read on the UI thread before the task starts, so later
+            // clicks in the list or on the tabs do not change what gets sent.
             Label label = _listPlatfromLabel[_tempTabIndex];
             string id = label.Tag.ToString();
+            CardCouponsTypeEnum cardCouponsType = _cardCouponsType;
 
             Task.Factory.StartNew(() =>
             {
                 ResultModel<string> rspMsg = new ResultModel<string>() { Result = ResultCode.FAILED, Message = "卡券发放失败！" };
-                switch (_cardCouponsType)
+                switch (cardCouponsType)
                 {
                     case CardCouponsTypeEnum.PLATFORM_CARD:
                         // A member ID or model ID of 0 falls through to break. That leaves the
@@ -681,10 +683,10 @@ namespace MelreRo.FenneVex.Plugin.Member
         /// <param name="e"></param>
         void DragFormDown(object sender, MouseEventArgs e)
         {
-            // The grab offset inside the pressed control, minus 1. These fields are static, so all
-            // instances share them.
-            _formX = e.X - 1;
-            _formY = e.Y - 1;
+            // The grab offset inside the form (the pressed control's place added), minus 1. These
+            // fields are static, so all instances share them.
+            _formX = e.X + ((Control)sender).Left - 1;
+            _formY = e.Y + ((Control)sender).Top - 1;
         }
         /// <summary>
         /// 2、移动新增窗体

@@ -85,12 +85,13 @@ namespace MelreRo.FenneVex.Plugin.Member.Controls
             lblSearch.Click += (sender, args) =>
             {
                 // Search is blocked only when the rule list holds key 10 with Value 0. A null or
-                // empty rule list lets the search through. Refresh and paging skip this check.
+                // empty rule list, or one without key 10, lets the search through. Refresh and
+                // paging skip this check.
                 List<UserPowerInfo> ruleList = GlobalCacheService.Instance.Session.Rule_list;
                 if (ruleList != null && ruleList.Count > 0)
                 {
-                    int visble = ruleList.First(t => t.Key == 10).Value;
-                    if (visble == 0)
+                    UserPowerInfo visble = ruleList.FirstOrDefault(t => t.Key == 10);
+                    if (visble != null && visble.Value == 0)
                     {
                         MessageBox.Show("提示：您还有未拥有改权限功能，请联系客服！", "提示");
                         return;
@@ -250,7 +251,9 @@ namespace MelreRo.FenneVex.Plugin.Member.Controls
         private void BindCtrSource(IEnumerable<MemberRecordItem> list, string currentNavName)
         {
             // 删除左边图标图片，调整高度
+            var oldImageList = lvList.SmallImageList;
             lvList.SmallImageList = new System.Windows.Forms.ImageList();
+            if (oldImageList != null) oldImageList.Dispose();
             // In details view, a 1x25 image list sets the row height to 25 pixels, the same height
             // as the header panels. The 1-pixel width keeps the icon column almost invisible.
             lvList.SmallImageList.ImageSize = new System.Drawing.Size(1, 25);
@@ -703,7 +706,7 @@ namespace MelreRo.FenneVex.Plugin.Member.Controls
                     var payedMoney = memberRecord.Realmoneyin;
                     var payTime = Common.Utils.ConvertTimeToString(memberRecord.Time.ToString());
 
-                    PrintPayRecord(payType, cardNum, payOrderAmount, "", 0.00M, 0.00M, 0.00M, 0.00M, "", "");
+                    PrintPayRecord(payType + memberRecord.Id, cardNum, payOrderAmount, "", 0.00M, 0.00M, 0.00M, 0.00M, "", payTime);
                     break;
                 //储值记录
                 case "rechRecord":
@@ -717,9 +720,9 @@ namespace MelreRo.FenneVex.Plugin.Member.Controls
                     var remainAmount = memberRecord.Leftfreemoney;
                     var payTime2 = Common.Utils.ConvertTimeToString(memberRecord.Time.ToString());
 
-                    // Money and mobileMoney are passed as 0, so the printed BalMoney equals
-                    // rechargeMoney. Example: 200 gives 200.
-                    PrintRechargeRecord(payType2, cardNum2, printRuleTitle, 0.00M, 0.00M, rechargeMoney);
+                    // Money is passed as 0, so the printed BalMoney is rechargeMoney plus the gift
+                    // money. Example: 200 with 30 given gives 230.
+                    PrintRechargeRecord(payType2 + memberRecord.Id, cardNum2, printRuleTitle, 0.00M, mobileMoney, rechargeMoney, payTime2);
                     break;
             }
         }

@@ -360,6 +360,14 @@ namespace MelreRo.FenneVex.Plugin.Member.Controls
             int num1 = 0;
             int.TryParse(lblNum1.Text.Trim(), out num1);
 
+            // A page inside the gap (Previous from the second-to-last number) shows the final five:
+            // going to 18 of 20 turns 1 2 ... 19 20 into 16 17 18 19 20.
+            if (lblNum3.Text == "..." && _page.CurrentPage > int.Parse(lblNum2.Text))
+            {
+                SetLblNumValue((PageCount - 4).ToString(), (PageCount - 3).ToString(), (PageCount - 2).ToString(), (PageCount - 1).ToString(), PageCount.ToString());
+                return;
+            }
+
             // No shift while the new page is still at or after the first number shown.
             if (_page.CurrentPage >= num1)
             {
@@ -432,6 +440,14 @@ namespace MelreRo.FenneVex.Plugin.Member.Controls
                 lblNum1.ForeColor = SystemColors.Control;
                 lblNum2.ForeColor = lblNum3.ForeColor = lblNum4.ForeColor = lblNum5.ForeColor = SystemColors.ActiveCaptionText;
                 lblNum2.BackColor = lblNum3.BackColor = lblNum4.BackColor = lblNum5.BackColor = SystemColors.Control;
+            }
+
+            // Past the last number of a full window every number moves up by one, as SetPageNumPrev
+            // moves them down: going to 8 turns 3 4 5 6 7 into 4 5 6 7 8.
+            int num5;
+            if (int.TryParse(lblNum5.Text.Trim(), out num5) && _page.CurrentPage > num5)
+            {
+                SetLblNumValue((_page.CurrentPage - 4).ToString(), (_page.CurrentPage - 3).ToString(), (_page.CurrentPage - 2).ToString(), (_page.CurrentPage - 1).ToString(), _page.CurrentPage.ToString());
             }
         }
     }

@@ -71,6 +71,28 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
         }
 
         [Fact]
+        public void Pager_KeepsTheCurrentPageInView()
+        {
+            var pager = ShowView(new UCPager { Page = new Page { CurrentPage = 1, PageSize = 14, DataCount = 280 } });
+            pager.DrawControl();
+            var numbers = Enumerable.Range(1, 5).Select(i => Private<Label>(pager, "lblNum" + i)).ToArray();
+            System.Func<string> shown = () => string.Join(" ", numbers.Select(l => l.BackColor == System.Drawing.Color.FromArgb(11, 148, 0) ? "[" + l.Text + "]" : l.Text));
+            Assert.Equal("[1] 2 ... 19 20", shown());
+
+            // Previous from the second-to-last number leaves the gap for the last five
+            Click(numbers[3]);
+            Click(Private<Label>(pager, "lblPre"));
+            Assert.Equal("16 17 [18] 19 20", shown());
+            // back to page 3, then Next past the last number shown moves the window on
+            for (var page = 18; page > 3; page--)
+                Click(Private<Label>(pager, "lblPre"));
+            Assert.Equal("[3] 4 5 6 7", shown());
+            for (var page = 3; page < 8; page++)
+                Click(Private<Label>(pager, "lblNext"));
+            Assert.Equal("4 5 6 7 [8]", shown());
+        }
+
+        [Fact]
         public void Register_WithCameraPhoto_AddsTheMember()
         {
             var view = ShowView(new UCMemberRegister(MainWindow, Service));
@@ -119,9 +141,24 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
             WaitFor(() => coupon.Count == 3, "coupon rows");
             Assert.Contains("满100减20", coupon[2].Text);
 
-            Private<TextBox>(frm, "tbPayMoney").Text = "120";
+            var sum = Private<TextBox>(frm, "tbPayMoney");
+            var discAmount = Private<Label>(frm, "lblDiscAmount");
+            sum.Text = "120";
+            // the keyboard closed on the same sum leaves the amounts worked out
+            var keyboard = OnDialog<Form>(dialog => dialog.DialogResult = DialogResult.OK, "数字键盘");
+            Click(Private<PictureBox>(frm, "picPayMoneyKeyboard"));
+            keyboard.Join();
+            Assert.Equal("120.00", discAmount.Text);
+            // a member-discount reply that comes after the sum changed is dropped
+            MouseClick(coupon[1]);
+            sum.Text = "100";
+            var until = System.DateTime.Now.AddSeconds(1);
+            WaitFor(() => System.DateTime.Now > until);
+            Assert.Equal("100.00", discAmount.Text);
+
+            sum.Text = "120";
             MouseClick(coupon[2]);
-            WaitFor(() => Private<Label>(frm, "lblDiscAmount").Text == "100.00", "coupon discount");
+            WaitFor(() => discAmount.Text == "100.00", "coupon discount");
 
             // PayOrderFrm opens modally: pay the rest from the balance there
             string[] shown = null;
@@ -240,7 +277,7 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
         }
 
         [Fact]
-        public void Records_ShowTheLogsAndPrintARecharge()
+        public void Records_ShowTheLogsAndPrintThem()
         {
             var member = NewMember("3", 1);
             Assert.True(Service.PayOrder(member.Id, 50, 0, 50, 50));
@@ -249,9 +286,16 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
             WaitFor(() => list.Items.Count > 0, "expense log");
 
             Private<TextBox>(view, "tbKeyWord").Text = member.CardNum;
+            // a rule list without the record right (key 10) does not stop the search
+            GlobalCacheService.Instance.Session.Rule_list.RemoveAll(r => r.Key == 10);
             Click(Private<Label>(view, "lblSearch"));
             WaitFor(() => list.Items.Count == 1 && list.Items[0].SubItems[1].Text == member.CardNum, "search");
             Assert.Equal(new[] { "50", "0", "储值支付", "50", "50", "线下消费" }, Enumerable.Range(3, 6).Select(i => list.Items[0].SubItems[i].Text).ToArray());
+            list.Items[0].Selected = true;
+            Private<ToolStripMenuItem>(view, "TMSPrintRecord").PerformClick();
+            var consume = (MemberRecordItem)list.Items[0].Tag;
+            Assert.Contains("单号：XF" + consume.Id, Printed());
+            Assert.Contains("支付时间：" + Utils.ConvertTimeToString(consume.Time), Printed());
 
             Click(Private<Label>(view, "lblRecharge"));
             WaitFor(() => list.Items.Count == 1 && list.Items[0].SubItems[3].Text == "100", "recharge log");
@@ -261,6 +305,9 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
             Assert.Contains("会员充值", receipt);
             Assert.Contains("充值规则：充100送10", receipt);
             Assert.Contains("会员卡号：" + member.CardNum, receipt);
+            Assert.Contains("单号：CZ" + ((MemberRecordItem)list.Items[0].Tag).Id, receipt);
+            Assert.Contains("移动支付：10", receipt);
+            Assert.Contains("账户余额：110", receipt);
 
             Click(Private<Label>(view, "lblScore"));
             WaitFor(() => list.Items.Count == 2, "score log");

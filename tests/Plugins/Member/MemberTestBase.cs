@@ -101,14 +101,14 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
         }
 
         /// <summary>
-        /// Runs action on a form that opens modally while the test thread is blocked or pumping
+        /// Runs action on a form (of that caption, if given) that opens modally while the test thread is blocked or pumping
         /// </summary>
-        protected static Thread OnDialog<T>(Action<T> action) where T : Form
+        protected static Thread OnDialog<T>(Action<T> action, string caption = null) where T : Form
         {
             var thread = new Thread(() =>
             {
                 T form = null;
-                for (var i = 0; i < 1500 && (form = OpenForm(f => f is T) as T) == null; i++)
+                for (var i = 0; i < 1500 && (form = OpenForm(f => f is T && (caption == null || f.Text == caption)) as T) == null; i++)
                     Thread.Sleep(20);
                 if (form != null)
                     form.Invoke(new Action(() => action(form)));
