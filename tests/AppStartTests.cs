@@ -82,10 +82,13 @@ namespace MelreRo.FenneVex.Tests
             var lptFile = TestEnvironment.NewLptFile();
             new UserService(new Infrastructure.Repository.UserRepository(new Infrastructure.Repository.CommonResultRepository())).StaffLogin("admin", "123456");
             GlobalCacheService.Instance.PrintConfig.PrintName = "LPT1";
+            // a rule list without the LfKey right (17) locks nothing
+            GlobalCacheService.Instance.Session.Rule_list.RemoveAll(r => r.Key == 17);
 
             using (var form = new SettingFrm(IntPtr.Zero))
             {
                 form.Show();
+                Assert.False(form.IsDisposed);
                 Assert.Equal("LPT1", TestEnvironment.Private<ComboBox>(form, "cbPrinter").SelectedItem);
                 TestEnvironment.Click(TestEnvironment.Private<Label>(form, "lblPrintTest"));
 

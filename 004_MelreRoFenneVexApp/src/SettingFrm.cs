@@ -313,16 +313,16 @@ namespace MelreRo.FenneVex.App
             List<UserPowerInfo> power = GlobalCacheService.Instance.Session.Rule_list;
             if (power != null && power.Count > 0)
             {
-                // First throws when no entry has the key, so a non-empty rule list must contain
-                // both 18 and 17. A value of 0 locks the matching key fields.
-                var Rule_payKey = power.First(t => t.Key == 18).Value;
-                if (Rule_payKey == 0)
+                // A key the rule list lacks locks nothing, as an empty list does. A value of 0 for
+                // 18 or 17 locks the matching key fields.
+                var Rule_payKey = power.FirstOrDefault(t => t.Key == 18);
+                if (Rule_payKey != null && Rule_payKey.Value == 0)
                 {
                     txtKey.Enabled = false;
                     txtSecKey.Enabled = false;
                 }
-                var Rule_lfKey = power.First(t => t.Key == 17).Value;
-                if (Rule_lfKey == 0)
+                var Rule_lfKey = power.FirstOrDefault(t => t.Key == 17);
+                if (Rule_lfKey != null && Rule_lfKey.Value == 0)
                 {
                     txtLfKey.Enabled = false;
                     txtLfSecKey.Enabled = false;

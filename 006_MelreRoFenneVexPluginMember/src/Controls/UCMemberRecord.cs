@@ -706,7 +706,7 @@ namespace MelreRo.FenneVex.Plugin.Member.Controls
                     var payedMoney = memberRecord.Realmoneyin;
                     var payTime = Common.Utils.ConvertTimeToString(memberRecord.Time.ToString());
 
-                    PrintPayRecord(payType + memberRecord.Id, cardNum, payOrderAmount, "", 0.00M, 0.00M, 0.00M, 0.00M, "", payTime);
+                    PrintPayRecord(string.Format("{0}{1:D6}", payType, memberRecord.Id), cardNum, payOrderAmount, "", 0.00M, 0.00M, 0.00M, 0.00M, "", payTime);
                     break;
                 //储值记录
                 case "rechRecord":
@@ -722,7 +722,7 @@ namespace MelreRo.FenneVex.Plugin.Member.Controls
 
                     // Money is passed as 0, so the printed BalMoney is rechargeMoney plus the gift
                     // money. Example: 200 with 30 given gives 230.
-                    PrintRechargeRecord(payType2 + memberRecord.Id, cardNum2, printRuleTitle, 0.00M, mobileMoney, rechargeMoney, payTime2);
+                    PrintRechargeRecord(string.Format("{0}{1:D6}", payType2, memberRecord.Id), cardNum2, printRuleTitle, 0.00M, mobileMoney, rechargeMoney, payTime2);
                     break;
             }
         }

@@ -294,7 +294,7 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
             list.Items[0].Selected = true;
             Private<ToolStripMenuItem>(view, "TMSPrintRecord").PerformClick();
             var consume = (MemberRecordItem)list.Items[0].Tag;
-            Assert.Contains("单号：XF" + consume.Id, Printed());
+            Assert.Contains("单号：XF" + consume.Id.Value.ToString("D6"), Printed());
             Assert.Contains("支付时间：" + Utils.ConvertTimeToString(consume.Time), Printed());
 
             Click(Private<Label>(view, "lblRecharge"));
@@ -305,7 +305,7 @@ namespace MelreRo.FenneVex.Plugin.Member.Tests
             Assert.Contains("会员充值", receipt);
             Assert.Contains("充值规则：充100送10", receipt);
             Assert.Contains("会员卡号：" + member.CardNum, receipt);
-            Assert.Contains("单号：CZ" + ((MemberRecordItem)list.Items[0].Tag).Id, receipt);
+            Assert.Contains("单号：CZ" + ((MemberRecordItem)list.Items[0].Tag).Id.Value.ToString("D6"), receipt);
             Assert.Contains("移动支付：10", receipt);
             Assert.Contains("账户余额：110", receipt);
 
